@@ -11,6 +11,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Knock_Detection.Data;
+using ReadRPMSerial;
 
 namespace Knock_Detection.Controls
 {
