@@ -13,6 +13,7 @@ using Knock_Detection.Tools;
 using System.IO;
 using KnockServ;
 using Knock_Detection.Data;
+using ReadRPMSerial;
 
 namespace Knock_Detection
 {
@@ -534,7 +535,7 @@ namespace Knock_Detection
             decelStatusLabel.Visible = damReader.isDecel;
             toolStrip1.BackColor = Color.FromKnownColor(KnownColor.Control);
             FFTsize = 1;
-            if (SystemInformation.PowerStatus.PowerLineStatus == PowerLineStatus.Offline)
+            if (IsOnBatteryPower())
             {
                 runningOnBattery = true;
                 timer1.Interval = 1;
@@ -696,9 +697,8 @@ namespace Knock_Detection
             {
                 var fileDialog = new OpenloadSave(this);
                 // Settings logged with the recording are read from the .TKM file that sits beside
-                // the .wav. The match is made on the lowercased name, so ".WAV" files are found
-                // too.
-                fileDialog.LoadSettingsEx(RecordedFile.Name.ToLower().Replace(".wav", ".TKM"), true);
+                // the .wav (or ".WAV").
+                fileDialog.LoadSettingsEx(Path.ChangeExtension(RecordedFile.Name, ".TKM"), true);
             }
             else
             {
@@ -836,6 +836,7 @@ namespace Knock_Detection
             // The file name uses the long date with no time, so a second save on the same day
             // overwrites the first.
             var fileName = appDirPath + "\\Knock Monitor Pro\\Graph " + DateTime.Now.ToLongDateString() + ".png";
+            Directory.CreateDirectory(appDirPath + "\\Knock Monitor Pro\\");
 
             this.chartAdapter1.chartThreshold.SaveImage(fileName, System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Png);
 
@@ -853,7 +854,8 @@ namespace Knock_Detection
             // the image.
             memoryGraphics.CopyFromScreen(this.Bounds.Left, this.Bounds.Top, 0, 0, new Size(width, height), CopyPixelOperation.SourceCopy);
             var fileName = appDirPath + "\\Knock Monitor Pro\\screenshot " + DateTime.Now.ToLongDateString() + ".png";
-            bmp.Save(fileName, ImageFormat.Png);
+            Directory.CreateDirectory(appDirPath + "\\Knock Monitor Pro\\");
+            using (var file = File.Create(fileName)) bmp.Save(file, ImageFormat.Png);
             string tmpargs = "/select, \"" + fileName + "\"";
             Process.Start("explorer.exe", tmpargs);
         }
@@ -985,13 +987,13 @@ namespace Knock_Detection
             if (isStopped)
             {
                 var rpm = GetRpm();
-                if (this.chartAdapter1.frmMain == null)
+                if (this.chartAdapter1.formParent == null)
                 {
-                    chartAdapter1.frmMain = this;
+                    chartAdapter1.formParent = this;
                 }
                 // While stopped, only RPM is charted, with zero levels, so the chart keeps
                 // following engine speed without audio.
-                chartAdapter1.Addlevels(rpm, 0, 0, 0, 0, 0, 0, 0, false, TimeSpan.MinValue, false, false);
+                chartAdapter1.Addlevels(rpm, 0, 0, 0, 0, 0, 0, 0, false, TimeSpan.MinValue, false);
                 lblRpm.Text = rpm + " RPM";
                 lblBoost.Text = GetBoost().ToString();
             }

@@ -509,8 +509,8 @@ namespace Knock_Detection
                 // The chart is not updated while a transfer is arriving from the device.
                 if (!damReader.XferIncoming)
                 {
-                    chartAdapter1.ShowLiveSnd(rpm, afr, boost, duty, snd1, snd2, threshold, damReader.KnockLeft,
-                        damReader.KnockRight, TimeSpan.FromTicks(DateTime.Now.Ticks), false, damReader.sensorType);
+                    chartAdapter1.RPM = rpm;
+                    chartAdapter1.ShowLiveSnd(afr, boost, duty, snd1, snd2, threshold, TimeSpan.FromTicks(DateTime.Now.Ticks), false);
                 }
 
             }
@@ -546,6 +546,13 @@ namespace Knock_Detection
             // are re-sent afterwards. The half-second pause runs on the UI thread before the
             // timers are restarted.
             damReader.Close();
+            using (var compact = new Form { Text = "Compact View", ClientSize = new Size(800, 500) })
+            {
+                var chart = new chartAdapterMini { Dock = DockStyle.Fill, formParent = this };
+                compact.Controls.Add(chart);
+                compact.ShowDialog();
+                chart.damReader?.Close();
+            }
             Show();
             ResetFilters(true);
             UpdateFreqLabels();
@@ -576,7 +583,7 @@ namespace Knock_Detection
 
         private void virtualDynoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            
+            toolstripDynoButton_Click(null, null);
         }
 
         private void updateDeviceToolStripMenuItem_Click(object sender, EventArgs e)

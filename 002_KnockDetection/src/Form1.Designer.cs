@@ -7,6 +7,24 @@ namespace Knock_Detection
 {
     partial class Form1
     {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
@@ -23,6 +41,10 @@ namespace Knock_Detection
             trkVUPeriod = new TrackBar();
             waveformPainterLeft = new WaveFormPainterAdapter();
             waveformPainterRight = new WaveFormPainterAdapter();
+            contextMenuWaveForm = new ContextMenuStrip(components);
+            ContextmenuItemLEftSideonly = new ToolStripMenuItem();
+            ContextmenuItemRightSideonly = new ToolStripMenuItem();
+            viewBothSidesToolStripMenuItem = new ToolStripMenuItem();
             pictureBox1 = new PictureBox();
             menuStrip1 = new MenuStrip();
             fileToolStripMenuItem = new ToolStripMenuItem();
@@ -31,6 +53,8 @@ namespace Knock_Detection
             OpenToolStripMenuItem = new ToolStripMenuItem();
             saveAsToolStripMenuItem1 = new ToolStripMenuItem();
             openPresetToolStripMenuItem = new ToolStripMenuItem();
+            samplesFilesToolStripMenuItem = new ToolStripMenuItem();
+            sampleConfigsToolStripMenuItem = new ToolStripMenuItem();
             deleteCurrentToolStripMenuItem = new ToolStripMenuItem();
             deleteThisToolStripMenuItem = new ToolStripMenuItem();
             toolStripSeparator1 = new ToolStripSeparator();
@@ -38,6 +62,8 @@ namespace Knock_Detection
             toolStripSeparator2 = new ToolStripSeparator();
             exitToolStripMenuItem = new ToolStripMenuItem();
             licenseToolStripMenuItem = new ToolStripMenuItem();
+            activateSerialNumberToolStripMenuItem = new ToolStripMenuItem();
+            purchaseSoftwareToolStripMenuItem = new ToolStripMenuItem();
             updateDeviceToolStripMenuItem = new ToolStripMenuItem();
             optionsToolStripMenuItem1 = new ToolStripMenuItem();
             loggerSettingsToolStripMenuItem = new ToolStripMenuItem();
@@ -58,6 +84,7 @@ namespace Knock_Detection
             highPerformanceModeToolStripMenuItem = new ToolStripMenuItem();
             toolsToolStripMenuItem = new ToolStripMenuItem();
             virtualDynoToolStripMenuItem = new ToolStripMenuItem();
+            toolStripMenuItemXfer = new ToolStripMenuItem();
             optionsToolStripMenuItem = new ToolStripMenuItem();
             menuAutoGainReduction = new ToolStripMenuItem();
             rePlayWithLoggedInfoToolStripMenuItem = new ToolStripMenuItem();
@@ -154,6 +181,7 @@ namespace Knock_Detection
             comboBoxMicSources = new ToolStripComboBox();
             toolStripSeparator4 = new ToolStripSeparator();
             toolStripSavePhoto = new ToolStripDropDownButton();
+            btnSnapshot = new ToolStripButton();
             saveGraphToolStripMenuItem = new ToolStripMenuItem();
             screenshotToolStripMenuItem = new ToolStripMenuItem();
             toolStripViewLog = new ToolStripButton();
@@ -179,6 +207,7 @@ namespace Knock_Detection
             tabPage2 = new TabPage();
             ((System.ComponentModel.ISupportInitialize)trkVUPeriod).BeginInit();
             ((System.ComponentModel.ISupportInitialize)pictureBox1).BeginInit();
+            contextMenuWaveForm.SuspendLayout();
             menuStrip1.SuspendLayout();
             statusStrip1.SuspendLayout();
             panel5.SuspendLayout();
@@ -353,8 +382,9 @@ namespace Knock_Detection
             // 
             // waveformPainterLeft
             // 
+            waveformPainterLeft.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             waveformPainterLeft.BackColor = Color.Gray;
-            waveformPainterLeft.Dock = DockStyle.Fill;
+            waveformPainterLeft.ContextMenuStrip = contextMenuWaveForm;
             waveformPainterLeft.ForeColor = Color.MediumSeaGreen;
             waveformPainterLeft.Location = new Point(0, 0);
             waveformPainterLeft.Margin = new Padding(3, 4, 3, 4);
@@ -364,14 +394,16 @@ namespace Knock_Detection
             waveformPainterLeft.ThresholdColor = Color.DarkSlateGray;
             toolTipFreq.SetToolTip(waveformPainterLeft, "Left Channel Waveform View");
             waveformPainterLeft.Click += waveformPainterLeft_Click;
+            waveformPainterLeft.DoubleClick += waveformPainterLeft_DoubleClick;
             waveformPainterLeft.MouseMove += waveformPainterLeft_MouseMove;
             // 
             // waveformPainterRight
             // 
+            waveformPainterRight.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             waveformPainterRight.BackColor = Color.Black;
-            waveformPainterRight.Dock = DockStyle.Fill;
+            waveformPainterRight.ContextMenuStrip = contextMenuWaveForm;
             waveformPainterRight.ForeColor = Color.MediumSeaGreen;
-            waveformPainterRight.Location = new Point(0, 0);
+            waveformPainterRight.Location = new Point(0, 314);
             waveformPainterRight.Margin = new Padding(3, 4, 3, 4);
             waveformPainterRight.Name = "waveformPainterRight";
             waveformPainterRight.Size = new Size(658, 339);
@@ -380,7 +412,36 @@ namespace Knock_Detection
             waveformPainterRight.ThresholdColor = Color.DarkSlateGray;
             toolTipFreq.SetToolTip(waveformPainterRight, "Right Channel Waveform View");
             waveformPainterRight.Click += waveformPainterRight_Click;
+            waveformPainterRight.DoubleClick += waveformPainterRight_DoubleClick;
             waveformPainterRight.MouseMove += waveformPainterRight_MouseMove;
+            // 
+            // contextMenuWaveForm
+            // 
+            contextMenuWaveForm.ImageScalingSize = new Size(20, 20);
+            contextMenuWaveForm.Items.AddRange(new ToolStripItem[] { ContextmenuItemLEftSideonly, ContextmenuItemRightSideonly, viewBothSidesToolStripMenuItem });
+            contextMenuWaveForm.Name = "contextMenuWaveForm";
+            contextMenuWaveForm.Size = new Size(262, 148);
+            // 
+            // ContextmenuItemLEftSideonly
+            // 
+            ContextmenuItemLEftSideonly.Name = "ContextmenuItemLEftSideonly";
+            ContextmenuItemLEftSideonly.Size = new Size(261, 48);
+            ContextmenuItemLEftSideonly.Text = "Left Side Only";
+            ContextmenuItemLEftSideonly.Click += ContextmenuItemLEftSideonly_Click;
+            // 
+            // ContextmenuItemRightSideonly
+            // 
+            ContextmenuItemRightSideonly.Name = "ContextmenuItemRightSideonly";
+            ContextmenuItemRightSideonly.Size = new Size(261, 48);
+            ContextmenuItemRightSideonly.Text = "Right Side Only";
+            ContextmenuItemRightSideonly.Click += ContextmenuItemRightSideonly_Click;
+            // 
+            // viewBothSidesToolStripMenuItem
+            // 
+            viewBothSidesToolStripMenuItem.Name = "viewBothSidesToolStripMenuItem";
+            viewBothSidesToolStripMenuItem.Size = new Size(261, 48);
+            viewBothSidesToolStripMenuItem.Text = "View Both Sides";
+            viewBothSidesToolStripMenuItem.Click += viewBothSidesToolStripMenuItem_Click;
             // 
             // pictureBox1
             // 
@@ -407,7 +468,7 @@ namespace Knock_Detection
             // 
             // fileToolStripMenuItem
             // 
-            fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { openRecordingToolStripMenuItem, saveRecFileToolStripMenuItem, OpenToolStripMenuItem, saveAsToolStripMenuItem1, openPresetToolStripMenuItem, deleteCurrentToolStripMenuItem, toolStripSeparator1, recentFilesToolStripMenuItem, toolStripSeparator2, exitToolStripMenuItem, licenseToolStripMenuItem, updateDeviceToolStripMenuItem });
+            fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { openRecordingToolStripMenuItem, saveRecFileToolStripMenuItem, OpenToolStripMenuItem, saveAsToolStripMenuItem1, openPresetToolStripMenuItem, samplesFilesToolStripMenuItem, sampleConfigsToolStripMenuItem, deleteCurrentToolStripMenuItem, toolStripSeparator1, recentFilesToolStripMenuItem, toolStripSeparator2, exitToolStripMenuItem, licenseToolStripMenuItem, activateSerialNumberToolStripMenuItem, purchaseSoftwareToolStripMenuItem, updateDeviceToolStripMenuItem });
             fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             fileToolStripMenuItem.Size = new Size(87, 45);
             fileToolStripMenuItem.Text = "&File";
@@ -448,6 +509,20 @@ namespace Knock_Detection
             openPresetToolStripMenuItem.Size = new Size(620, 54);
             openPresetToolStripMenuItem.Text = "Open Preset";
             openPresetToolStripMenuItem.Visible = false;
+            // 
+            // samplesFilesToolStripMenuItem
+            // 
+            samplesFilesToolStripMenuItem.Name = "samplesFilesToolStripMenuItem";
+            samplesFilesToolStripMenuItem.Size = new Size(620, 54);
+            samplesFilesToolStripMenuItem.Text = "Samples Files";
+            samplesFilesToolStripMenuItem.Click += samplesFilesToolStripMenuItem_Click;
+            // 
+            // sampleConfigsToolStripMenuItem
+            // 
+            sampleConfigsToolStripMenuItem.Name = "sampleConfigsToolStripMenuItem";
+            sampleConfigsToolStripMenuItem.Size = new Size(620, 54);
+            sampleConfigsToolStripMenuItem.Text = "Sample Configs";
+            sampleConfigsToolStripMenuItem.Click += sampleConfigsToolStripMenuItem_Click;
             // 
             // deleteCurrentToolStripMenuItem
             // 
@@ -493,6 +568,20 @@ namespace Knock_Detection
             licenseToolStripMenuItem.Text = "License";
             licenseToolStripMenuItem.Visible = false;
             licenseToolStripMenuItem.Click += licenseToolStripMenuItem_Click;
+            // 
+            // activateSerialNumberToolStripMenuItem
+            // 
+            activateSerialNumberToolStripMenuItem.Name = "activateSerialNumberToolStripMenuItem";
+            activateSerialNumberToolStripMenuItem.Size = new Size(620, 54);
+            activateSerialNumberToolStripMenuItem.Text = "Activate Serial Number";
+            activateSerialNumberToolStripMenuItem.Click += activateSerialNumberToolStripMenuItem_Click;
+            // 
+            // purchaseSoftwareToolStripMenuItem
+            // 
+            purchaseSoftwareToolStripMenuItem.Name = "purchaseSoftwareToolStripMenuItem";
+            purchaseSoftwareToolStripMenuItem.Size = new Size(620, 54);
+            purchaseSoftwareToolStripMenuItem.Text = "Purchase Software";
+            purchaseSoftwareToolStripMenuItem.Click += purchaseSoftwareToolStripMenuItem_Click;
             // 
             // updateDeviceToolStripMenuItem
             // 
@@ -645,7 +734,7 @@ namespace Knock_Detection
             // 
             // toolsToolStripMenuItem
             // 
-            toolsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { virtualDynoToolStripMenuItem });
+            toolsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { virtualDynoToolStripMenuItem, toolStripMenuItemXfer });
             toolsToolStripMenuItem.ImageScaling = ToolStripItemImageScaling.None;
             toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
             toolsToolStripMenuItem.Size = new Size(111, 45);
@@ -658,6 +747,13 @@ namespace Knock_Detection
             virtualDynoToolStripMenuItem.Size = new Size(348, 54);
             virtualDynoToolStripMenuItem.Text = "Virtual Dyno";
             virtualDynoToolStripMenuItem.Click += virtualDynoToolStripMenuItem_Click;
+            // 
+            // toolStripMenuItemXfer
+            // 
+            toolStripMenuItemXfer.Name = "toolStripMenuItemXfer";
+            toolStripMenuItemXfer.Size = new Size(348, 54);
+            toolStripMenuItemXfer.Text = "Transfer Logs";
+            toolStripMenuItemXfer.Click += toolStripMenuItemXfer_Click;
             // 
             // optionsToolStripMenuItem
             // 
@@ -1020,6 +1116,7 @@ namespace Knock_Detection
             toolTipGeneral.SetToolTip(btnListen, "Start listening for knock");
             btnListen.UseVisualStyleBackColor = false;
             btnListen.Click += btnStart_Click;
+            btnListen.MouseEnter += btnListen_MouseEnter;
             // 
             // contextMenuRecordButton
             // 
@@ -1252,6 +1349,7 @@ namespace Knock_Detection
             potPreAmp.Click += potPreAmp_Click;
             potPreAmp.MouseDown += potPreAmp_MouseDown;
             potPreAmp.MouseUp += potPreAmp_MouseUp;
+            potPreAmp.MouseWheel += potPreAmp_MouseWheel;
             // 
             // knobQz
             // 
@@ -1274,6 +1372,7 @@ namespace Knock_Detection
             knobQz.MouseEnter += knobQz_MouseEnter;
             knobQz.MouseLeave += knobQz_MouseLeave;
             knobQz.MouseUp += knobGain_MouseUp;
+            knobQz.MouseWheel += KnobQz_MouseWheel;
             // 
             // contextMenuAutoGain
             // 
@@ -1320,6 +1419,7 @@ namespace Knock_Detection
             knobFreq2.DoubleClick += knobFreq2_DoubleClick;
             knobFreq2.MouseDown += knobFreq2_MouseDown;
             knobFreq2.MouseUp += knobFreq2_MouseUp;
+            knobFreq2.MouseWheel += KnobFreq2_MouseWheel;
             // 
             // knobFreq1
             // 
@@ -1339,6 +1439,7 @@ namespace Knock_Detection
             knobFreq1.DoubleClick += knobFreq1_DoubleClick;
             knobFreq1.MouseDown += knobFreq1_MouseDown;
             knobFreq1.MouseUp += knobFreq1_MouseUp;
+            knobFreq1.MouseWheel += KnobFreq1_MouseWheel;
             // 
             // trkPlaybackPosition
             // 
@@ -1388,7 +1489,7 @@ namespace Knock_Detection
             lblwaveRightLabel.BackColor = Color.Black;
             lblwaveRightLabel.Font = new Font("Microsoft Sans Serif", 8F);
             lblwaveRightLabel.ForeColor = Color.OliveDrab;
-            lblwaveRightLabel.Location = new Point(0, 3);
+            lblwaveRightLabel.Location = new Point(0, 317);
             lblwaveRightLabel.Name = "lblwaveRightLabel";
             lblwaveRightLabel.Size = new Size(34, 31);
             lblwaveRightLabel.TabIndex = 40022;
@@ -1446,11 +1547,9 @@ namespace Knock_Detection
             splitContainer2.Panel1.Controls.Add(lblPlaybackTime);
             splitContainer2.Panel1.Controls.Add(lblwaveLeftLabel);
             splitContainer2.Panel1.Controls.Add(waveformPainterLeft);
-            // 
-            // splitContainer2.Panel2
-            // 
-            splitContainer2.Panel2.Controls.Add(lblwaveRightLabel);
-            splitContainer2.Panel2.Controls.Add(waveformPainterRight);
+            splitContainer2.Panel1.Controls.Add(lblwaveRightLabel);
+            splitContainer2.Panel1.Controls.Add(waveformPainterRight);
+            splitContainer2.Panel2Collapsed = true;
             splitContainer2.Size = new Size(658, 653);
             splitContainer2.SplitterDistance = 313;
             splitContainer2.SplitterWidth = 1;
@@ -1654,7 +1753,7 @@ namespace Knock_Detection
             // toolStrip1
             // 
             toolStrip1.ImageScalingSize = new Size(20, 20);
-            toolStrip1.Items.AddRange(new ToolStripItem[] { toolStripOpen, toolStripSave, toolStripSeparator3, toolStripFilter, toolStripLoggerSettings, toolStripOriginalLevels, comboBoxMicSources, toolStripSeparator4, toolStripSavePhoto, toolStripViewLog, toolstripDynoButton, toolStripSeparator5, btnMenuConnected, btnCompactMode });
+            toolStrip1.Items.AddRange(new ToolStripItem[] { toolStripOpen, toolStripSave, toolStripSeparator3, toolStripFilter, toolStripLoggerSettings, toolStripOriginalLevels, comboBoxMicSources, toolStripSeparator4, toolStripSavePhoto, btnSnapshot, toolStripViewLog, toolstripDynoButton, toolStripSeparator5, btnMenuConnected, btnCompactMode });
             toolStrip1.Location = new Point(0, 0);
             toolStrip1.Name = "toolStrip1";
             toolStrip1.RenderMode = ToolStripRenderMode.Professional;
@@ -1759,6 +1858,14 @@ namespace Knock_Detection
             screenshotToolStripMenuItem.Size = new Size(394, 54);
             screenshotToolStripMenuItem.Text = "Screenshot App";
             screenshotToolStripMenuItem.Click += screenshotToolStripMenuItem_Click;
+            // 
+            // btnSnapshot
+            // 
+            btnSnapshot.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            btnSnapshot.Name = "btnSnapshot";
+            btnSnapshot.Size = new Size(58, 45);
+            btnSnapshot.Text = "Snapshot";
+            btnSnapshot.Click += btnSnapshot_Click;
             // 
             // toolStripViewLog
             // 
@@ -1912,6 +2019,7 @@ namespace Knock_Detection
             // Form1
             // 
             AllowDrop = true;
+            KeyPreview = true;
             AutoScaleMode = AutoScaleMode.None;
             ClientSize = new Size(1353, 869);
             Controls.Add(tabControl1);
@@ -1939,6 +2047,7 @@ namespace Knock_Detection
             Resize += Form1_Resize;
             ((System.ComponentModel.ISupportInitialize)trkVUPeriod).EndInit();
             ((System.ComponentModel.ISupportInitialize)pictureBox1).EndInit();
+            contextMenuWaveForm.ResumeLayout(false);
             menuStrip1.ResumeLayout(false);
             menuStrip1.PerformLayout();
             statusStrip1.ResumeLayout(false);
@@ -1988,5 +2097,182 @@ namespace Knock_Detection
             ResumeLayout(false);
             PerformLayout();
         }
+
+        internal Timer timerChartLogger;
+        internal CheckBox checkBox1;
+        internal ToolTip toolTipFreq;
+        internal Label lblRightKnockCount;
+        internal Label lblLeftKnockCount;
+        internal Panel CtrlThresholdL;
+        internal Panel pnlthreshLowerL;
+        internal Panel pnlthreshLowerR;
+        internal Panel CtrlThresholdR;
+        internal TrackBar trkVUPeriod;
+        internal WaveFormPainterAdapter waveformPainterLeft;
+        internal WaveFormPainterAdapter waveformPainterRight;
+        internal ContextMenuStrip contextMenuWaveForm;
+        internal ToolStripMenuItem ContextmenuItemLEftSideonly;
+        internal ToolStripMenuItem ContextmenuItemRightSideonly;
+        internal ToolStripMenuItem viewBothSidesToolStripMenuItem;
+        internal PictureBox pictureBox1;
+        internal MenuStrip menuStrip1;
+        internal ToolStripMenuItem fileToolStripMenuItem;
+        internal ToolStripMenuItem openRecordingToolStripMenuItem;
+        internal ToolStripMenuItem saveRecFileToolStripMenuItem;
+        internal ToolStripMenuItem OpenToolStripMenuItem;
+        internal ToolStripMenuItem saveAsToolStripMenuItem1;
+        internal ToolStripMenuItem openPresetToolStripMenuItem;
+        internal ToolStripMenuItem samplesFilesToolStripMenuItem;
+        internal ToolStripMenuItem sampleConfigsToolStripMenuItem;
+        internal ToolStripMenuItem deleteCurrentToolStripMenuItem;
+        internal ToolStripMenuItem deleteThisToolStripMenuItem;
+        internal ToolStripSeparator toolStripSeparator1;
+        internal ToolStripMenuItem recentFilesToolStripMenuItem;
+        internal ToolStripSeparator toolStripSeparator2;
+        internal ToolStripMenuItem exitToolStripMenuItem;
+        internal ToolStripMenuItem licenseToolStripMenuItem;
+        internal ToolStripMenuItem activateSerialNumberToolStripMenuItem;
+        internal ToolStripMenuItem purchaseSoftwareToolStripMenuItem;
+        internal ToolStripMenuItem updateDeviceToolStripMenuItem;
+        internal ToolStripMenuItem optionsToolStripMenuItem1;
+        internal ToolStripMenuItem loggerSettingsToolStripMenuItem;
+        internal ToolStripMenuItem hotKeysToolStripMenuItem;
+        internal ToolStripMenuItem saveRecordingsToolStripMenuItem;
+        internal ToolStripMenuItem ignoreOnDecelToolStripMenuItem;
+        internal ToolStripMenuItem scaleToolStripMenuItem;
+        internal ToolStripMenuItem appearanceToolStripMenuItem;
+        internal ToolStripMenuItem hideKnobValuesToolStripMenuItem;
+        internal ToolStripMenuItem audioBufferToolStripMenuItem;
+        internal ToolStripMenuItem bufferSizeToolStripMenuItem;
+        internal ToolStripMenuItem lowLatencyToolStripMenuItem;
+        internal ToolStripMenuItem micLevelToolStripMenuItem;
+        internal ToolStripMenuItem playbackDeviceSettingsToolStripMenuItem;
+        internal ToolStripMenuItem bypassFilterToolStripMenuItem;
+        internal ToolStripMenuItem defaultSettingsToolStripMenuItem;
+        internal ToolStripMenuItem loadDefaultsToolStripMenuItem;
+        internal ToolStripMenuItem highPerformanceModeToolStripMenuItem;
+        internal ToolStripMenuItem toolsToolStripMenuItem;
+        internal ToolStripMenuItem virtualDynoToolStripMenuItem;
+        internal ToolStripMenuItem toolStripMenuItemXfer;
+        internal ToolStripMenuItem optionsToolStripMenuItem;
+        internal ToolStripMenuItem menuAutoGainReduction;
+        internal ToolStripMenuItem rePlayWithLoggedInfoToolStripMenuItem;
+        internal ToolStripMenuItem livePreviewToolStripMenuItem;
+        internal ToolStripMenuItem sendKnockOutputSignalToolStripMenuItem;
+        internal ToolStripMenuItem alertsToolStripMenuItem;
+        internal ToolStripMenuItem flashWindowToolStripMenuItem;
+        internal ToolStripMenuItem sayKnockToolStripMenuItem;
+        internal ToolStripMenuItem viewToolStripMenuItem;
+        internal ToolStripMenuItem recentRecordingsToolStripMenuItem;
+        internal ToolStripMenuItem logOutputToolStripMenuItem;
+        internal ToolStripMenuItem knockLightToolStripMenuItem;
+        internal ToolStripMenuItem programErrorsToolStripMenuItem;
+        internal ToolStripMenuItem statusBarToolStripMenuItem;
+        internal ToolStripMenuItem compactViewToolStripMenuItem;
+        internal ToolStripMenuItem helpToolStipMenuItem;
+        internal ToolStripMenuItem howToUseToolStripMenuItem;
+        internal ToolStripMenuItem aboutToolStripMenuItem;
+        internal ToolStripMenuItem facebookToolStripMenuItem;
+        internal ToolStripMenuItem downloadsToolStripMenuItem;
+        internal StatusStrip statusStrip1;
+        internal ToolStripStatusLabel toolStripStatusLabel1;
+        internal ToolStripStatusLabel rpmStatusLabel;
+        internal ToolStripStatusLabel decelStatusLabel;
+        internal ToolStripStatusLabel lblRawSound;
+        internal Timer timerPlayback;
+        internal Timer timerPnlBoreCalc;
+        internal Timer timerKnockVoice;
+        internal Timer timerLevelGainWatch;
+        internal Timer timerLicenseCheck;
+        internal Panel panel5;
+        internal Label label2;
+        internal GradientProgBar dbMeterPeakLeft;
+        internal Panel panel4;
+        internal Label label7;
+        internal GradientProgBar dbMeterPeakRight;
+        internal Panel panel6;
+        internal Button btnReplay;
+        internal SplitButton btnListen;
+        internal ContextMenuStrip contextMenuRecordButton;
+        internal ToolStripMenuItem recordButtonAutoRecordMenuItem;
+        internal Button btnStop;
+        internal GroupBox groupBoxFilterKnobbs;
+        internal Label lblGainTooHigh;
+        internal Panel pnlFreqCalc;
+        internal Label lblEstFreq;
+        internal Label label6;
+        internal Panel pnlKnobContainer;
+        internal Label label3;
+        internal Label label4;
+        internal Label lblFreq1;
+        internal Label lblFreq2;
+        internal Label lblPreGain;
+        internal Label lblQz;
+        internal Label label1;
+        internal Label label5;
+        internal Pot potPreAmp;
+        internal Pot knobQz;
+        internal ContextMenuStrip contextMenuAutoGain;
+        internal ToolStripMenuItem menuAutoGainContext;
+        internal Label lblBypassed;
+        internal Pot knobFreq2;
+        internal Pot knobFreq1;
+        internal TrackBar trkPlaybackPosition;
+        internal Label lblPlaybackTime;
+        internal Label lblwaveLeftLabel;
+        internal Label lblwaveRightLabel;
+        internal Panel pnlBasicControls;
+        internal Panel panelConsoleAndWaves;
+        internal Panel pnlWaveForms;
+        internal SplitContainer splitContainer2;
+        internal SplitContainer splitContainer1;
+        internal Panel panel1;
+        internal Panel pnlLeftWaveControls;
+        internal Panel pnlRightDBmeterControls;
+        internal Panel pnlProControls;
+        internal Panel pnlProCon1;
+        internal Controls.chartAdapter chartAdapter1;
+        internal Panel pnlLiveInfo;
+        internal Panel pnlBoost;
+        internal Label lblBoost;
+        internal Label lblPressureType;
+        internal Panel pnlAFR;
+        internal Label lblRpm;
+        internal Panel pnlContainer;
+        internal SplitContainer splitterMain;
+        internal ToolStrip toolStrip1;
+        internal ToolStripButton toolStripOpen;
+        internal ToolStripButton toolStripSave;
+        internal ToolStripSeparator toolStripSeparator3;
+        internal ToolStripButton toolStripFilter;
+        internal ToolStripButton toolStripLoggerSettings;
+        internal ToolStripButton toolStripOriginalLevels;
+        internal ToolStripComboBox comboBoxMicSources;
+        internal ToolStripSeparator toolStripSeparator4;
+        internal ToolStripDropDownButton toolStripSavePhoto;
+        internal ToolStripButton btnSnapshot;
+        internal ToolStripMenuItem saveGraphToolStripMenuItem;
+        internal ToolStripMenuItem screenshotToolStripMenuItem;
+        internal ToolStripButton toolStripViewLog;
+        internal ToolStripButton toolstripDynoButton;
+        internal ToolStripSeparator toolStripSeparator5;
+        internal ToolStripButton btnMenuConnected;
+        internal ToolStripButton btnCompactMode;
+        internal Timer timerRPM;
+        internal Timer timerMonitor;
+        internal Timer timerCOMPORT;
+        internal Timer timer1;
+        internal ToolTip toolTipGeneral;
+        internal ToolTip toolTip3;
+        internal Timer timerDamConnectedCheck;
+        internal Timer timerDevices;
+        internal PageSetupDialog pageSetupDialog1;
+        internal Timer timerStartupSplitterSet;
+        internal Timer timerAskVolumeReset;
+        internal Timer timerPreviewKNock;
+        internal Timer timer2;
+        internal TabControl tabControl1;
+        internal TabPage tabPage1;
+        internal TabPage tabPage2;
     }
 }

@@ -171,12 +171,10 @@ namespace Knock_Detection
 
         internal void SaveAdditionalFiles(string dest)
         {
-            // ToLower runs on the whole path, so the companion files are written with a
-            // lower-cased path; on a case-insensitive file system this still matches the .wav
-            // file.
-            string chartSettingsFile = dest.ToLower().Replace(".wav", ".xml");
-            string logFile = dest.ToLower().Replace(".wav", ".log");
-            string csvFile = dest.ToLower().Replace(".wav", ".csv");
+            // The companion files take the recording's path with their own extension.
+            string chartSettingsFile = Path.ChangeExtension(dest, ".xml");
+            string logFile = Path.ChangeExtension(dest, ".log");
+            string csvFile = Path.ChangeExtension(dest, ".csv");
 
 
             // Showing then hiding forces the log window to be created so SaveCsvFile can run on it
@@ -196,9 +194,7 @@ namespace Knock_Detection
 
 
 
-            // ".TKM" is appended after ToLower, so the extension keeps its upper case while the
-            // rest of the path is lower case.
-            string configFile = dest.ToLower().Replace(".wav", ".TKM"); // also save the knob settings
+            string configFile = Path.ChangeExtension(dest, ".TKM"); // also save the knob settings
             OpenloadSave saveLoadsettings = new OpenloadSave(this);
             saveLoadsettings.SaveSettingsEx(configFile);
 
@@ -210,9 +206,9 @@ namespace Knock_Detection
         /// </summary>
         internal void DeleteRecording(string dest)
         {
-            string logFile = dest.ToLower().Replace(".wav", ".log");
-            string csvFile = dest.ToLower().Replace(".wav", ".csv");
-            string configFile = dest.ToLower().Replace(".wav", ".TKM");
+            string logFile = Path.ChangeExtension(dest, ".log");
+            string csvFile = Path.ChangeExtension(dest, ".csv");
+            string configFile = Path.ChangeExtension(dest, ".TKM");
 
             File.Delete(logFile);
             File.Delete(csvFile);
@@ -716,8 +712,8 @@ namespace Knock_Detection
 
         private void LoadAdditionalFiles()
         {
-            string chartsettingsfile = RecordedFile.Name.ToLower().Replace(".wav", ".xml");
-            if (!OpenLogForRecording(RecordedFile.Name.ToLower().Replace(".wav", ".log")))
+            string chartsettingsfile = Path.ChangeExtension(RecordedFile.Name, ".xml");
+            if (!OpenLogForRecording(Path.ChangeExtension(RecordedFile.Name, ".log")))
             {
                 MessageBox.Show("Cannot open log files.\nAre you opening from a zip/rar package?\nIf so, you must extract all to a folder first.", "Cannot Open log files");
             }
@@ -732,7 +728,7 @@ namespace Knock_Detection
                     chartAdapter1.hasDutyCylceLog = true;
             }
 
-            string configFileEx = RecordedFile.Name.ToLower().Replace(".wav", ".TKM");
+            string configFileEx = Path.ChangeExtension(RecordedFile.Name, ".TKM");
             OpenloadSave backend = new OpenloadSave(this);
             backend.LoadSettingsEx(configFileEx, true);
 

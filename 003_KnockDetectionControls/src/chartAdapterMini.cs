@@ -163,6 +163,14 @@ namespace Knock_Detection.Controls
 
         public void ResetChartSettings()
         {
+            // The runtime axes, so the startup curve is laid over the whole rpm range.
+            ChartArea area = chartThreshold.ChartAreas[0];
+            area.AxisX.Minimum = 500;
+            area.AxisX.Maximum = 9500;
+            area.AxisX.Interval = 1000;
+            area.AxisY.Minimum = -8;
+            area.AxisY.Maximum = 100;
+            area.AxisY.Interval = 10;
         }
 
         private void PopulateHashTable()
@@ -200,6 +208,12 @@ namespace Knock_Detection.Controls
 
         public void UpdateThresholdDataPoints()
         {
+            ThresholdDataPoints = new List<RpmValuePair>();
+            foreach (DataPoint dataPoint in chartThreshold.Series["SeriesThreshold"].Points)
+                ThresholdDataPoints.Add(new RpmValuePair { rpm = (int) dataPoint.XValue, value = dataPoint.YValues[0] });
+            maxRpm = chartThreshold.ChartAreas[0].AxisX.Maximum;
+            PopulateHashTable();
+            chartThreshold.ChartAreas[0].AxisX.Interval = 1000;
         }
 
         public void UpdateThresholdOnDevice()
@@ -233,7 +247,7 @@ namespace Knock_Detection.Controls
                     damReader.outBuffer = strb.ToString();
                     damReader.port.Write(damReader.outBuffer);
                     damReader.port.BaseStream.Flush();
-                    damReader.outBuffer = "TKMMLT|" + (1 / RPMMultiplier).ToString() + "|";
+                    damReader.outBuffer = "TKMMLT|" + (1m / RPMMultiplier).ToString() + "|";
                     damReader.Flush();
                 }
                 catch (IOException ioex)

@@ -98,7 +98,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 using (Graphics g = Graphics.FromImage(bitmap))
                     Render(g, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
-                bitmap.Save(imageFileName, ImageFormat.Png);
+                using (var file = System.IO.File.Create(imageFileName)) bitmap.Save(file, ImageFormat.Png);
             }
         }
 

@@ -272,6 +272,10 @@ namespace ReadRPMSerial
                 error = "Bad line from box: " + text + " (" + ex.Message + ")";
                 return;
             }
+            // The link counts as connected once the box has sent its settings (TKMCFG), so the
+            // program never takes the box's filter settings before they are known.
+            if (Version == 0)
+                return;
             lastPulse = DateTime.Now;
             Connected = true;
             if (!connectedRaised)

@@ -98,12 +98,15 @@ say("box stand-in on %s (%s), version %s, %d sensor(s)" % (args.port, os.ttyname
 
 def send(line):
     data = (line + "\n").encode()
-    try:
-        if os.write(master, data) == len(data):
-            return
-    except BlockingIOError:
-        pass
-    termios.tcflush(slave, termios.TCIFLUSH)       # nobody reads the port: drop what waits
+    deadline = time.time() + 1
+    while data and time.time() < deadline:         # a full port gets a second to drain
+        select.select([], [master], [], 0.1)
+        try:
+            data = data[os.write(master, data):]
+        except BlockingIOError:
+            pass
+    if data:
+        termios.tcflush(slave, termios.TCIFLUSH)   # nobody reads the port: drop what waits
 
 
 def handle(cmd):

@@ -15,6 +15,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 using Knock_Detection.Data;
 using Knock_Detection.Properties;
+using ReadRPMSerial;
 
 
 
@@ -170,7 +171,14 @@ namespace Knock_Detection.Controls
 
         public void ResetChartSettings()
         {
-
+            // The runtime axes, so the startup curve is laid over the whole rpm range.
+            ChartArea area = chartThreshold.ChartAreas[0];
+            area.AxisX.Minimum = 0;
+            area.AxisX.Maximum = 10000;
+            area.AxisX.Interval = 1000;
+            area.AxisY.Minimum = -8;
+            area.AxisY.Maximum = 100;
+            area.AxisY.Interval = 10;
         }
 
 
@@ -1872,9 +1880,9 @@ namespace Knock_Detection.Controls
         private System.Windows.Forms.ToolStripMenuItem disableThresholdToolStripMenuItem;
         private System.Windows.Forms.Label lblThresholdDisabled;
         private System.Windows.Forms.ToolTip toolTip2;
-        private System.Windows.Forms.Timer timerAutoConnect;
-        private System.Windows.Forms.Timer timerDraw;
-        private System.Windows.Forms.Panel panel1;
+        protected System.Windows.Forms.Timer timerAutoConnect;
+        protected System.Windows.Forms.Timer timerDraw;
+        protected System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label1;
         public System.Windows.Forms.NumericUpDown numBoreSize;
@@ -1882,7 +1890,7 @@ namespace Knock_Detection.Controls
         public System.Windows.Forms.NumericUpDown nmFilter;
         public System.Windows.Forms.NumericUpDown nmAmplify;
         private System.Windows.Forms.Timer timerSaveState;
-        private System.Windows.Forms.Timer timerGetThreshold;
+        protected System.Windows.Forms.Timer timerGetThreshold;
         private System.Windows.Forms.CheckBox checkBox1;
         private System.Windows.Forms.Label lblRPMgreater;
 
