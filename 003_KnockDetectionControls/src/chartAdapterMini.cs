@@ -111,6 +111,7 @@ namespace Knock_Detection.Controls
         private System.Windows.Forms.Timer timerUpdateRenable;
         private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.Button btnHelp;
+        private System.Windows.Forms.Button btnReset;
         private System.Windows.Forms.Panel panel6;
         public System.Windows.Forms.NumericUpDown nmAmplify;
         private System.Windows.Forms.Label label5;
@@ -1350,6 +1351,7 @@ namespace Knock_Detection.Controls
             this.deleteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.btnHelp = new System.Windows.Forms.Button();
+            this.btnReset = new System.Windows.Forms.Button();
             this.nmDivisor = new System.Windows.Forms.NumericUpDown();
             this.pnlConnected = new System.Windows.Forms.Panel();
             this.numKnockMargin = new System.Windows.Forms.NumericUpDown();
@@ -1679,6 +1681,16 @@ namespace Knock_Detection.Controls
             this.btnHelp.UseVisualStyleBackColor = true;
             this.btnHelp.Click += new System.EventHandler(this.btnHelp_Click_1);
             // 
+            // btnReset
+            // 
+            this.btnReset.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btnReset.Name = "btnReset";
+            this.btnReset.Size = new System.Drawing.Size(90, 69);
+            this.btnReset.Text = "Reset";
+            this.toolTip1.SetToolTip(this.btnReset, "Reset the device configuration");
+            this.btnReset.UseVisualStyleBackColor = true;
+            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
+            // 
             // nmDivisor
             // 
             this.nmDivisor.DecimalPlaces = 1;
@@ -1811,6 +1823,7 @@ namespace Knock_Detection.Controls
             this.tabPage1.Controls.Add(this.label5);
             this.tabPage1.Controls.Add(this.nmDivisor);
             this.tabPage1.Controls.Add(this.btnHelp);
+            this.tabPage1.Controls.Add(this.btnReset);
             this.tabPage1.Controls.Add(this.panel6);
             this.tabPage1.Controls.Add(this.label4);
             this.tabPage1.Controls.Add(this.pnlConnected);

@@ -18,7 +18,7 @@ namespace Knock_Detection.Controls
 
             // Series the main window's levels and menus name beside the compact view's.
             foreach (string name in new[] { "SeriesAFR", "SeriesMAP", "SeriesOther" })
-                chartThreshold.Series.Add(name);
+                chartThreshold.Series.Add(name).IsVisibleInLegend = false;
 
             // The curve goes to the box when a dragged point is released or the curve is
             // flattened from the menu; both start with a press on the chart.
