@@ -127,6 +127,8 @@ namespace Knock_Detection
         {
             var filters = Helper.freqFilterEnabled ? _filters : null;
             float gain = _gain;
+            // Bypass Filter: what is heard is raw; on a box above version 3 detection still filters.
+            bool raw = bypassFilterToolStripMenuItem.Checked;
             int frames = count / 4;
             var samples = new float[frames * 2];
             for (int i = 0; i < frames; i++)
@@ -134,6 +136,7 @@ namespace Knock_Detection
                 int p = offset + i * 4;
                 float l = BitConverter.ToInt16(buffer, p) / 32768f;
                 float r = BitConverter.ToInt16(buffer, p + 2) / 32768f;
+                float rawL = l, rawR = r;
                 if (filters != null)
                 {
                     l = filters[3].Transform(filters[2].Transform(filters[1].Transform(filters[0].Transform(l))));
@@ -141,6 +144,11 @@ namespace Knock_Detection
                 }
                 samples[i * 2] = l *= gain;
                 samples[i * 2 + 1] = r *= gain;
+                if (raw)
+                {
+                    l = rawL * gain;
+                    r = rawR * gain;
+                }
                 short sl = (short)Math.Max(-32768f, Math.Min(32767f, l * 32768f));
                 short sr = (short)Math.Max(-32768f, Math.Min(32767f, r * 32768f));
                 buffer[p] = (byte)sl;

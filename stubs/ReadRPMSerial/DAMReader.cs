@@ -50,11 +50,13 @@ namespace ReadRPMSerial
 
         public double Version;
         public string sensorType = "";
-        public double Amp;
-        public int AMP;
-        public double LowFreq;
-        public double HighFreq;
-        public double Q;
+        // The box's filter settings: its reset settings (the control library's Reset line) until
+        // it reports its own, and those the program last sent it after that.
+        public double Amp = 65;
+        public int AMP = 65;
+        public double LowFreq = 6.4;
+        public double HighFreq = 7.2;
+        public double Q = 65;
         public decimal TPSMIN;
 
         public decimal FASTRPM;
@@ -137,6 +139,9 @@ namespace ReadRPMSerial
             {
                 port.Write(outBuffer);
                 port.BaseStream.Flush();
+                string[] sent = outBuffer.Split('|');
+                if (sent[0] == "TKMSET" && sent.Length > 5)
+                    TakeFilter(sent, 1);
                 outBuffer = "";
             }
             catch (Exception ex)
@@ -242,11 +247,7 @@ namespace ReadRPMSerial
                         Version = Num(f[1]);
                         sensors = (int)Num(f[2]);
                         sensorType = f[3];
-                        LowFreq = Num(f[4]) / 1000;
-                        HighFreq = Num(f[5]) / 1000;
-                        Amp = Num(f[6]);
-                        AMP = (int)Amp;
-                        Q = Num(f[7]);
+                        TakeFilter(f, 4);
                         TPSMIN = (decimal)Num(f[8]);
                         break;
                     case "TKMTHR":
@@ -307,6 +308,16 @@ namespace ReadRPMSerial
             isDecel = f[10] == "1";
             CylinderValues = f.Skip(11).Take(8).Select(x => (int)Num(x)).ToArray();
             PacketLastRecievedAt = DateTime.Now;
+        }
+
+        // The filter band in Hz, amplification and Q, in the order TKMCFG reports and TKMSET sets them.
+        private void TakeFilter(string[] f, int at)
+        {
+            LowFreq = Num(f[at]) / 1000;
+            HighFreq = Num(f[at + 1]) / 1000;
+            Amp = Num(f[at + 2]);
+            AMP = (int)Amp;
+            Q = Num(f[at + 3]);
         }
 
         private static double Num(string s) => double.Parse(s, CultureInfo.InvariantCulture);
