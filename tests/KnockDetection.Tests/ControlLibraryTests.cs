@@ -49,7 +49,7 @@ namespace KnockDetection.Tests
         {
             var control = new chartAdapterMini();
             _ = control.Handle;
-            control.damReader = new DAMReader(port.Name, 18) { Connected = true, AMP = boxAmplify };
+            control.damReader = new DAMReader(port.Name, 18) { Connected = true, AMP = boxAmplify, lastPulse = DateTime.Now };
             if (settingsRead)
                 Call(control, "timer1_Tick");
             Call(control, "timerStartupDelay_Tick");
@@ -156,6 +156,21 @@ namespace KnockDetection.Tests
                 control.numBoreSize.Value = (decimal)bore;
                 control.nmAmplify.Value = (decimal)amplify;
                 Assert.EndsWith(line, port.Sent());
+            }
+        }
+
+        [Fact]
+        public void ResetSendsTheResetSettingsOnceTheQuestionIsAnsweredYes()
+        {
+            using (var port = new Port())
+            using (var control = Linked(port, 84))
+            using (var answer = new Timer { Interval = 200 })
+            {
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().SelectMany(box => box.Controls.OfType<Button>())
+                    .Where(b => b.Text.Contains("Yes") || b.Text.Contains("OK")).ToList().ForEach(b => b.PerformClick());
+                answer.Start();
+                Call(control, "btnReset_Click");
+                Assert.EndsWith("TKMSET|6400|7200|65|65|200|1|12|200|100|4|2000|8200|0|", port.Sent());
             }
         }
 
