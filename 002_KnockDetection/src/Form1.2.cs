@@ -636,7 +636,7 @@ namespace Knock_Detection
         {
             var p = new frmLoggerSettings();
             p.ShowDialog(this);
-            RPMMultiplier = p.RPMmultiplier;
+            RPMMultiplier = chartAdapter1.RPMMultiplier = p.RPMmultiplier;
             if (damReader != null)
             {
                 // The logger is sent the inverse of the multiplier. Example: a multiplier of 2

@@ -548,8 +548,9 @@ namespace Knock_Detection
             damReader.Close();
             using (var compact = new Form { Text = "Compact View", ClientSize = new Size(800, 500) })
             {
-                var chart = new chartAdapterMini { Dock = DockStyle.Fill, formParent = this };
+                var chart = new chartAdapterMini { Dock = DockStyle.Fill, formParent = this, RPMMultiplier = RPMMultiplier };
                 compact.Controls.Add(chart);
+                chart.UpdateThresholdDataPointsFromSettings(chartAdapter1.ThresholdDataPoints);
                 compact.ShowDialog();
                 chart.damReader?.Close();
             }

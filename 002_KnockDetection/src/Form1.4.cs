@@ -141,7 +141,7 @@ namespace Knock_Detection
             sendKnockOutputSignalToolStripMenuItem.Checked = Settings.Default.SendKnockSignal;
             flashWindowToolStripMenuItem.Checked = Settings.Default.FlashWindowOnKnock;
             statusBarToolStripMenuItem.Checked = statusStrip1.Visible = Settings.Default.StatusBar;
-            RPMMultiplier = Settings.Default.RPMMultiplier;
+            RPMMultiplier = chartAdapter1.RPMMultiplier = Settings.Default.RPMMultiplier;
 
             // Both at once: each resize saves the size, so setting one first would overwrite the
             // other's saved value.

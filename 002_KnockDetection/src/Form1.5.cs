@@ -104,6 +104,7 @@ namespace Knock_Detection
             btnListen.Text = "Listening...";
             btnReplay.Enabled = false;
             trkPlaybackPosition.Visible = false;
+            chartAdapter1.UpdateThresholdDataPoints();
         }
 
         private void AudioSource_DataAvailable(object sender, WaveInEventArgs e)

@@ -21,7 +21,7 @@ namespace KnockDetection.Tests
         private const MouseButtons L = MouseButtons.Left;
 
         // A pseudo-terminal for the box's port: the reader opens its far end, Sent() reads what the control wrote.
-        private sealed class Port : IDisposable
+        internal sealed class Port : IDisposable
         {
             [DllImport("libc")] static extern int posix_openpt(int flags);
             [DllImport("libc")] static extern int grantpt(int fd);
@@ -70,7 +70,7 @@ namespace KnockDetection.Tests
             typeof(Control).GetMethod("On" + name, Inside).Invoke(chart, new object[] { e });
 
         // A mouse event at a point of the chart given in rpm and threshold value.
-        private static void Mouse(Chart chart, string name, MouseButtons button, double rpm, double value)
+        internal static void Mouse(Chart chart, string name, MouseButtons button, double rpm, double value)
         {
             var area = chart.ChartAreas[0];
             On(chart, "Mouse" + name, new MouseEventArgs(button, 1, (int)area.AxisX.ValueToPixelPosition(rpm), (int)area.AxisY.ValueToPixelPosition(value), 0));

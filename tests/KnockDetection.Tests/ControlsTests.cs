@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Knock_Detection;
@@ -26,6 +27,30 @@ namespace KnockDetection.Tests
                 typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(chart.chartThreshold, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
                 Assert.Same(form.damReader, chart.damReader);
+            }
+        }
+
+        [Fact]
+        public void ADraggedPointGoesToTheBoxInItsSlotAndCountsKnockAtOnce()
+        {
+            using (var port = new ControlLibraryTests.Port())
+            using (var form = new Form1())
+            {
+                form.Show();
+                form.damReader = new DAMReader(port.Name, 5) { Connected = true };
+                var chart = form.chartAdapter1;
+                chart.formParent = form;
+                // The start-up curve: 30 every 800 rpm, so 4000 is the sixth slot.
+                ControlLibraryTests.Mouse(chart.chartThreshold, "Down", MouseButtons.Left, 4000, 30);
+                ControlLibraryTests.Mouse(chart.chartThreshold, "Move", MouseButtons.Left, 4000, 15);
+                ControlLibraryTests.Mouse(chart.chartThreshold, "Up", MouseButtons.Left, 4000, 15);
+                string sent = port.Sent();
+                Assert.Contains("TKMTHR|30|30|30|30|30|15|30|", sent);
+                Assert.EndsWith("|TKMMLT|1|", sent);
+
+                // A level under the old curve but over the new one is knock.
+                form.DetectKnock(4000, false, 20, 0, 0, 0, out double left, out _);
+                Assert.True(left > 0);
             }
         }
     }

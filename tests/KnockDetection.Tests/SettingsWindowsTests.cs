@@ -60,6 +60,7 @@ namespace KnockDetection.Tests
                 var reader = form.damReader;
                 Through<frmLoggerSettings>(form, "loggerSettingsToolStripMenuItem_Click", d => d.nmMultiplier.Value = 2);
                 Assert.Equal(2, form.RPMMultiplier);
+                Assert.Equal(2, form.chartAdapter1.RPMMultiplier);
                 // Same port, same reader; it is not open, so the line stays in its buffer.
                 Assert.Same(reader, form.damReader);
                 Assert.Equal("TKMMLT|0.5|", reader.outBuffer);

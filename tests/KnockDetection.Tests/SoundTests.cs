@@ -108,8 +108,11 @@ namespace KnockDetection.Tests
         {
             using (var form = NewForm())
             {
+                // A point taken off the curve (the chart's Delete) leaves the lookup once Listen starts.
+                form.chartAdapter1.chartThreshold.Series["SeriesThreshold"].Points.RemoveAt(5);
                 string wav = Record(form, () =>
                 {
+                    Assert.Equal(12, form.chartAdapter1.ThresholdDataPoints.Count);
                     Assert.True(form.leftKnockCount >= 2 && form.rightKnockCount >= 2, form.leftKnockCount + "/" + form.rightKnockCount);
                     Assert.Equal(form.leftKnockCount.ToString(), form.lblLeftKnockCount.Text);
                     form.btnStop_Click(form.btnStop, EventArgs.Empty);
@@ -148,8 +151,11 @@ namespace KnockDetection.Tests
             {
                 string wav = Record(form, () => form.btnStop_Click(null, null));
                 int logged = form.log.KnockEvents.Count(x => x.KnockLeftIntensity > 0);
+                var rightStars = form.chartAdapter1.chartThreshold.Series["SeriesKnockedRight"].Points;
+                Assert.NotEmpty(rightStars);
 
                 form.OpenFile(File.OpenRead(wav));
+                Assert.Empty(rightStars);
                 Assert.StartsWith(Path.GetFileNameWithoutExtension(wav), form.Text);
                 Assert.True(form.replayWithLoggedData);
 

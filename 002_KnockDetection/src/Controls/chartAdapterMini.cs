@@ -497,6 +497,7 @@ namespace Knock_Detection.Controls
 
                     this.ShowDeletePointOption();
                 }
+                this.UpdateThresholdDataPoints();
                 UpdateThresholdOnDevice();
             }
         }
@@ -695,6 +696,7 @@ namespace Knock_Detection.Controls
                     this.chartThreshold.Series["SeriesDuty"].Points.Clear();
                 }
                 this.chartThreshold.Series["SeriesKnockedLeft"].Points.Clear();
+                this.chartThreshold.Series["SeriesKnockedRight"].Points.Clear();
                 this.KnockedL.Clear();
                 this.KnockedR.Clear();
                 this.ActualDataPointsL.Clear();
@@ -720,6 +722,7 @@ namespace Knock_Detection.Controls
             this._hsAlreadyknockedR.Clear();
 
             this.chartThreshold.Series["SeriesKnockedLeft"].Points.Clear();
+            this.chartThreshold.Series["SeriesKnockedRight"].Points.Clear();
 
         }
 
