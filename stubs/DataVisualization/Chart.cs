@@ -2,7 +2,7 @@
 // Mono's own chart throws NotImplementedException as soon as a ChartArea is added. It holds only
 // the members the project's files use. This file: the Chart control, a plain GDI+ renderer
 // (axes with their Minimum, Maximum and Interval, grid, labels, series as lines, columns or
-// markers, point labels, legends, titles), hit testing and saving the drawn chart as PNG.
+// markers, point labels, legends, axis titles), hit testing and saving the drawn chart as PNG.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -26,8 +26,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         // While above zero, changes to series and points do not repaint by themselves.
         internal int suspendCount;
-        // Where the last layout put each title and each legend.
-        private readonly List<KeyValuePair<Title, RectangleF>> titleRects = new List<KeyValuePair<Title, RectangleF>>();
+        // Where the last layout put each legend.
         private readonly List<KeyValuePair<Legend, RectangleF>> legendRects = new List<KeyValuePair<Legend, RectangleF>>();
 
         public Chart()
@@ -37,7 +36,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             ChartAreas = new ChartAreaCollection(this);
             Series = new SeriesCollection(this);
             Legends = new LegendCollection(this);
-            Titles = new TitleCollection(this);
             Serializer = new ChartSerializer(this);
             BackColor = Color.White;
         }
@@ -45,7 +43,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public ChartAreaCollection ChartAreas { get; }
         public SeriesCollection Series { get; }
         public LegendCollection Legends { get; }
-        public TitleCollection Titles { get; }
         public ChartSerializer Serializer { get; }
         public AntiAliasingStyles AntiAliasing { get; set; } = AntiAliasingStyles.All;
         /// <summary>When true, errors while painting are swallowed.</summary>
@@ -140,7 +137,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         result.ChartElementType = ChartElementType.DataPoint;
                         result.Series = series;
                         result.Object = points[i];
-                        result.PointIndex = i;
                         result.ChartArea = area;
                     }
                 }
@@ -214,9 +210,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         private static string LabelText(Axis axis, double value)
         {
-            return string.IsNullOrEmpty(axis.LabelStyle.Format)
-                ? value.ToString(CultureInfo.CurrentCulture)
-                : value.ToString(axis.LabelStyle.Format, CultureInfo.CurrentCulture);
+            return value.ToString(CultureInfo.CurrentCulture);
         }
 
         private static IEnumerable<double> Ticks(Axis axis)
@@ -265,7 +259,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     dataMin = 0;
                     dataMax = 100;
                 }
-                if (axis.Vertical && axis.IsStartedFromZero)
+                if (axis.Vertical)
                 {
                     dataMin = Math.Min(0, dataMin);
                     dataMax = Math.Max(0, dataMax);
@@ -331,21 +325,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
             return box;
         }
 
-        /// <summary>Places titles, legends and each area's plot, and sets every axis' range and pixels.</summary>
+        /// <summary>Places legends and each area's plot, and sets every axis' range and pixels.</summary>
         private void PlaceElements(Graphics g, Rectangle bounds)
         {
             RectangleF space = new RectangleF(bounds.X + 4, bounds.Y + 4, Math.Max(0, bounds.Width - 8), Math.Max(0, bounds.Height - 8));
-            titleRects.Clear();
             legendRects.Clear();
-            foreach (Title title in Titles)
-            {
-                if (string.IsNullOrEmpty(title.Text))
-                    continue;
-                SizeF size = g.MeasureString(title.Text, title.Font);
-                size = new SizeF(space.Width, size.Height + 4);
-                RectangleF box = DockBox(ref space, size, title.Docking == Docking.Bottom ? Docking.Bottom : Docking.Top, true);
-                titleRects.Add(new KeyValuePair<Title, RectangleF>(title, box));
-            }
             foreach (Legend legend in Legends)
             {
                 SizeF size = LegendSize(g, legend);
@@ -411,12 +395,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             g.TextRenderingHint = (AntiAliasing & AntiAliasingStyles.Text) != 0 ? TextRenderingHint.AntiAlias : TextRenderingHint.SingleBitPerPixelGridFit;
             PlaceElements(g, bounds);
 
-            foreach (KeyValuePair<Title, RectangleF> title in titleRects)
-            {
-                using (Brush brush = new SolidBrush(title.Key.ForeColor))
-                using (StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
-                    g.DrawString(title.Key.Text, title.Key.Font, brush, title.Value, format);
-            }
             foreach (ChartArea area in ChartAreas)
                 DrawArea(g, area);
             foreach (KeyValuePair<Legend, RectangleF> legend in legendRects)
@@ -530,16 +508,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 case SeriesChartType.Line:
                 case SeriesChartType.FastLine:
-                case SeriesChartType.Spline:
                     if (pixels.Length > 1)
                     {
                         using (Pen pen = new Pen(color, Math.Max(1, series.BorderWidth)))
-                        {
-                            if (series.ChartType == SeriesChartType.Spline)
-                                g.DrawCurve(pen, pixels, 0.5f);
-                            else
-                                g.DrawLines(pen, pixels);
-                        }
+                            g.DrawLines(pen, pixels);
                     }
                     break;
                 case SeriesChartType.Column:

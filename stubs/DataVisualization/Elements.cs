@@ -1,7 +1,7 @@
 // Stand-in for System.Windows.Forms.DataVisualization's chart, written for this project because
 // Mono's own chart throws NotImplementedException as soon as a ChartArea is added. It holds only
 // the members the project's files use. This file: the chart's elements (areas, axes, series,
-// points, legends, titles), their collections and the enums.
+// points, legends), their collections and the enums.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -20,7 +20,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public enum GradientStyle { None, TopBottom }
     public enum LegendItemOrder { Auto, SameAsSeriesOrder }
     public enum MarkerStyle { None, Circle, Star6, Star10 }
-    public enum SeriesChartType { Point, FastPoint, Line, FastLine, Spline, Column }
+    public enum SeriesChartType { Point, FastPoint, Line, FastLine, Column }
     public enum TextAntiAliasingQuality { Normal }
     public enum TextOrientation { Auto, Rotated270 }
 
@@ -132,24 +132,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal LegendCollection(Chart chart) : base(chart, "Legend") { }
     }
 
-    public class TitleCollection : ChartNamedElementCollection<Title>
-    {
-        internal TitleCollection(Chart chart) : base(chart, "Title") { }
-
-        /// <summary>Adds a title showing this text (also its name).</summary>
-        public new Title Add(string text)
-        {
-            Title title = new Title(text) { Name = text };
-            Add(title);
-            return title;
-        }
-    }
-
     public class LabelStyle
     {
         public Color ForeColor { get; set; } = Color.Black;
         public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8F);
-        public string Format { get; set; } = "";
         public bool Enabled { get; set; } = true;
     }
 
@@ -195,7 +181,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public double Interval { get; set; }
         public DateTimeIntervalType IntervalType { get; set; }
         public AxisEnabled Enabled { get; set; }
-        public bool IsStartedFromZero { get; set; } = true;
         public string Title { get; set; } = "";
         public Color TitleForeColor { get; set; } = Color.Black;
         public Font TitleFont { get; set; } = new Font("Microsoft Sans Serif", 8F);
@@ -263,7 +248,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public ChartDashStyle BorderDashStyle { get; set; }
         public int BorderWidth { get; set; } = 1;
         public Cursor CursorX { get; } = new Cursor();
-        public Cursor CursorY { get; } = new Cursor();
     }
 
     public class DataPoint
@@ -417,28 +401,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public float MaximumAutoSize { get; set; } = 50F;
     }
 
-    public class Title : ChartNamedElement
-    {
-        public Title() { }
-
-        public Title(string text)
-        {
-            Text = text;
-        }
-
-        public string Text { get; set; } = "";
-        public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8F);
-        public Color ForeColor { get; set; } = Color.Black;
-        public Docking Docking { get; set; } = Docking.Top;
-    }
-
     public class HitTestResult
     {
         public ChartElementType ChartElementType { get; internal set; }
         public Series Series { get; internal set; }
         /// <summary>The DataPoint hit, else null.</summary>
         public object Object { get; internal set; }
-        public int PointIndex { get; internal set; } = -1;
         public ChartArea ChartArea { get; internal set; }
     }
 }

@@ -10,7 +10,7 @@
  *  - one output device: consumes the buffers it is given in real time and drops the sound.
  *    CALLBACK_FUNCTION is called; a CALLBACK_EVENT handle (a Mono handle) cannot be signalled
  *    from here, so WaveOutEvent finds its buffers done when its wait times out.
- *  - mixer functions answer MMSYSERR_NODRIVER.
+ *  - the mixer (mixerGetLineInfo, which WaveIn.GetMixerLine() calls) answers MMSYSERR_NODRIVER.
  * Build: gcc -shared -fPIC -O2 -o libwinmm.so winmm.c -lpthread
  */
 #include <pthread.h>
@@ -36,7 +36,6 @@
 #define WIM_OPEN 0x3BE
 #define WIM_CLOSE 0x3BF
 #define WIM_DATA 0x3C0
-#define TIME_BYTES 4
 
 typedef struct wavehdr
 {
@@ -61,16 +60,14 @@ typedef void (*WAVECB)(void *h, uint32_t msg, uintptr_t inst, uintptr_t p1, uint
  * pass and answers MMSYSERR_INVALHANDLE once closed. */
 typedef struct
 {
-    int out, closed, running, paused;
+    int out, closed, running;
     WAVEFORMAT fmt;
     WAVECB cb;
     uintptr_t inst;
     pthread_mutex_t mu;
     pthread_cond_t cv;
     WAVEHDR *head, *tail;
-    double end, last, pausedAt; /* when the head buffer completes (0: not started), the last did */
-    uint64_t played;
-    uint32_t volume;
+    double end, last;           /* when the head buffer completes (0: not started), the last did */
     int16_t *wav;               /* input: the file's samples, wch channels, frames long */
     size_t frames, at;
     int wch;
@@ -166,9 +163,7 @@ static WAVEHDR *complete(DEV *d, uint32_t bytes)
     if (!d->head)
         d->tail = NULL;
     h->lpNext = NULL;
-    if (d->out)
-        d->played += bytes;
-    else
+    if (!d->out)
     {
         fill(d, h->lpData, bytes);
         h->dwBytesRecorded = bytes;
@@ -225,7 +220,7 @@ static void *worker(void *p)
     pthread_mutex_lock(&d->mu);
     while (!d->closed)
     {
-        if (!d->head || !d->running || d->paused)
+        if (!d->head || !d->running)
         {
             pthread_cond_wait(&d->cv, &d->mu);
             continue;
@@ -279,7 +274,6 @@ static uint32_t open_dev(void **ph, intptr_t id, const WAVEFORMAT *fmt, WAVECB c
     pthread_mutex_init(&d->mu, NULL);
     d->out = d->running = out;
     d->fmt = *fmt;
-    d->volume = 0xFFFFFFFFu;
     d->cb = (flags & CALLBACK_TYPEMASK) == CALLBACK_FUNCTION ? cb : NULL;
     d->inst = inst;
     if (!out)
@@ -344,9 +338,7 @@ static uint32_t control(void *h, int running)
         pthread_mutex_unlock(&d->mu);
         return MMSYSERR_NOERROR;
     }
-    if (d->out)
-        d->played = 0, d->paused = 0;
-    else
+    if (!d->out)
         d->running = 0;
     flush(d, running < 0);
     return MMSYSERR_NOERROR;
@@ -373,8 +365,6 @@ static uint32_t caps(void *p, uint32_t size, const char *name, int out)
     q[1] = 0xFF;
     q[2] = 0x0F;
     q[4] = 2;                   /* stereo */
-    if (out)
-        q[8] = 0x0C;            /* volume, separate left and right */
     return MMSYSERR_NOERROR;
 }
 
@@ -402,72 +392,5 @@ uint32_t waveOutUnprepareHeader(void *h, WAVEHDR *hdr, uint32_t size) { return s
 uint32_t waveOutWrite(void *h, WAVEHDR *hdr, uint32_t size) { return queue(h, hdr); }
 uint32_t waveOutReset(void *h) { return control(h, -1); }
 
-uint32_t waveOutPause(void *h)
-{
-    DEV *d = lock_dev(h);
-    if (!d)
-        return MMSYSERR_INVALHANDLE;
-    if (!d->paused)
-        d->paused = 1, d->pausedAt = now();
-    pthread_mutex_unlock(&d->mu);
-    return MMSYSERR_NOERROR;
-}
-
-uint32_t waveOutRestart(void *h)
-{
-    DEV *d = lock_dev(h);
-    if (!d)
-        return MMSYSERR_INVALHANDLE;
-    if (d->paused && d->last)
-        d->last += now() - d->pausedAt;
-    d->paused = 0;
-    pthread_cond_broadcast(&d->cv);
-    pthread_mutex_unlock(&d->mu);
-    return MMSYSERR_NOERROR;
-}
-
-uint32_t waveOutGetPosition(void *h, uint32_t *mmt, uint32_t size)
-{
-    DEV *d = lock_dev(h);
-    if (!d)
-        return MMSYSERR_INVALHANDLE;
-    double ahead = d->last - (d->paused ? d->pausedAt : now());
-    double b = d->played - (ahead > 0 ? ahead * d->fmt.nAvgBytesPerSec : 0);
-    uint32_t r = b > 0 ? (uint32_t)b : 0;
-    mmt[0] = TIME_BYTES;
-    mmt[1] = d->fmt.nBlockAlign ? r - r % d->fmt.nBlockAlign : r;
-    pthread_mutex_unlock(&d->mu);
-    return MMSYSERR_NOERROR;
-}
-
-uint32_t waveOutSetVolume(void *h, uint32_t v)
-{
-    DEV *d = lock_dev(h);
-    if (!d)
-        return MMSYSERR_INVALHANDLE;
-    d->volume = v;
-    pthread_mutex_unlock(&d->mu);
-    return MMSYSERR_NOERROR;
-}
-
-uint32_t waveOutGetVolume(void *h, uint32_t *v)
-{
-    DEV *d = lock_dev(h);
-    if (!d)
-        return MMSYSERR_INVALHANDLE;
-    *v = d->volume;
-    pthread_mutex_unlock(&d->mu);
-    return MMSYSERR_NOERROR;
-}
-
 /* mixer: no driver */
-int mixerGetNumDevs(void) { return 0; }
-uint32_t mixerOpen(void **ph, uintptr_t id, uintptr_t cb, uintptr_t inst, uint32_t flags) { return MMSYSERR_NODRIVER; }
-uint32_t mixerClose(void *h) { return MMSYSERR_NODRIVER; }
-uint32_t mixerGetDevCaps(uintptr_t id, void *caps, uint32_t size) { return MMSYSERR_NODRIVER; }
-uint32_t mixerGetID(void *h, uint32_t *id, uint32_t flags) { return MMSYSERR_NODRIVER; }
 uint32_t mixerGetLineInfo(void *h, void *line, uint32_t flags) { return MMSYSERR_NODRIVER; }
-uint32_t mixerGetLineControls(void *h, void *controls, uint32_t flags) { return MMSYSERR_NODRIVER; }
-uint32_t mixerGetControlDetails(void *h, void *details, uint32_t flags) { return MMSYSERR_NODRIVER; }
-uint32_t mixerSetControlDetails(void *h, void *details, uint32_t flags) { return MMSYSERR_NODRIVER; }
-uint32_t mixerMessage(void *h, uint32_t msg, uintptr_t p1, uintptr_t p2) { return MMSYSERR_NODRIVER; }

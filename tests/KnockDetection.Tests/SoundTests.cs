@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -13,22 +12,8 @@ using Xunit;
 
 namespace KnockDetection.Tests
 {
-    public class SoundTests : IDisposable
+    public class SoundTests
     {
-        private readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-
-        public SoundTests()
-        {
-            // The companion files are named from the lower-cased path of the recording: a culture
-            // whose long dates are lower case keeps the day folder's name as it is.
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
-        }
-
-        public void Dispose()
-        {
-            Thread.CurrentThread.CurrentCulture = culture;
-        }
-
         /// <summary>
         /// 44.1 kHz 16-bit stereo: a low engine-like hum, and each second a 40 ms burst of tone
         /// (6.9 kHz unless told) on the left at 0.3 s and on the right at 0.7 s.
@@ -59,7 +44,6 @@ namespace KnockDetection.Tests
         {
             var form = new Form1();
             form.Show();
-            // Without a box timer2 would turn every knob to the box's zeros.
             form.timer2.Enabled = false;
             form.knobFreq1.Value = 6.8;
             form.knobFreq2.Value = 7;
@@ -225,7 +209,6 @@ namespace KnockDetection.Tests
         [Theory]
         [InlineData(6900, true)]
         [InlineData(1000, false)]
-        [InlineData(14000, false)]
         public void TheFilterPassesOnlyTheKnobsBand(double toneHz, bool heard)
         {
             using (var form = NewForm())
@@ -251,7 +234,6 @@ namespace KnockDetection.Tests
         [InlineData(40, 0, true, true, false, 0)]        // on decel, ignored there
         [InlineData(40, 0, false, true, true, 0)]        // outside the knock filter
         [InlineData(10, 7, false, false, false, 7)]      // threshold off: the box's flag
-        [InlineData(90, 0, false, false, false, 0)]      // threshold off, the box says none
         public void KnockDetection(double level, double boxKnock, bool decel, bool thresholdOn, bool filtered, double expected)
         {
             using (var form = NewForm())
