@@ -24,9 +24,10 @@ namespace Knock_Detection
 
         private void Form1_KeyUp(object sender, KeyEventArgs e)
         {
-            // Shift release is detected in three ways because KeyUp can report the modifier flag,
-            // the ShiftKey code or the Shift mask, depending on how the key arrived.
-            if (e.Shift | e.KeyCode == Keys.ShiftKey | e.KeyCode == Keys.Shift)
+            // Shift release is detected in two ways because KeyUp can report the ShiftKey code or
+            // the Shift mask, depending on how the key arrived. Another key released while Shift
+            // is still held leaves the flag alone.
+            if (e.KeyCode == Keys.ShiftKey | e.KeyCode == Keys.Shift)
             {
                 chartAdapter1.shiftKeyPressing = false;
             }
@@ -378,14 +379,17 @@ namespace Knock_Detection
             else // Two panels
             {
                 waveformPainterRight.Height = waveformPainterLeft.Height;
+                waveformPainterRight.Location = new Point(waveformPainterRight.Location.X, waveformPainterLeft.Location.Y + waveformPainterLeft.Height + 1);
+                waveformPainterLeft.Visible = true;
+                viewMode = 0;
                 lblwaveRightLabel.Visible = true;
                 lblwaveLeftLabel.Visible = true;
             }
             waveformPainterRight.waveformPainter.Invalidate();
             waveformPainterLeft.waveformPainter.Invalidate();
 
-            waveformPainterLeft.waveformPainter.ResumeLayout();
-            waveformPainterRight.waveformPainter.ResumeLayout();
+            waveformPainterLeft.ResumeLayout();
+            waveformPainterRight.ResumeLayout();
             ResizeRedraw = true;
 
             // Assigning BackColor to itself is used to trigger a repaint of the painter.
@@ -403,7 +407,7 @@ namespace Knock_Detection
             waveformPainterRight.SuspendLayout();
 
             // The right panel is pushed down by one panel height so it moves out from behind the
-            // enlarged left panel.
+            // enlarged left panel; restoring puts it back under the left one.
             waveformPainterRight.Location = new Point(waveformPainterRight.Location.X, waveformPainterRight.Location.Y + waveformPainterLeft.Height);
             waveformPainterLeft.Visible = true;
             // The left panel alone fills the waveform panel minus the playback trackbar.
@@ -418,14 +422,16 @@ namespace Knock_Detection
             else // Two panels
             {
                 waveformPainterLeft.Height = waveformPainterRight.Height;
+                waveformPainterRight.Location = new Point(waveformPainterRight.Location.X, waveformPainterLeft.Location.Y + waveformPainterLeft.Height + 1);
+                viewMode = 0;
                 lblwaveLeftLabel.Visible = true;
                 lblwaveRightLabel.Visible = true;
             }
             waveformPainterRight.waveformPainter.Invalidate();
             waveformPainterLeft.waveformPainter.Invalidate();
 
-            waveformPainterLeft.waveformPainter.ResumeLayout();
-            waveformPainterRight.waveformPainter.ResumeLayout();
+            waveformPainterLeft.ResumeLayout();
+            waveformPainterRight.ResumeLayout();
             ResizeRedraw = true;
 
             waveformPainterLeft.waveformPainter.BackColor = waveformPainterLeft.waveformPainter.BackColor;
@@ -856,6 +862,8 @@ namespace Knock_Detection
             var fileName = appDirPath + "\\Knock Monitor Pro\\screenshot " + DateTime.Now.ToLongDateString() + ".png";
             Directory.CreateDirectory(appDirPath + "\\Knock Monitor Pro\\");
             using (var file = File.Create(fileName)) bmp.Save(file, ImageFormat.Png);
+            memoryGraphics.Dispose();
+            bmp.Dispose();
             string tmpargs = "/select, \"" + fileName + "\"";
             Process.Start("explorer.exe", tmpargs);
         }

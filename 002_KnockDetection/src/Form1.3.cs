@@ -55,7 +55,7 @@ namespace Knock_Detection
                     // Devices are only listed when no real input is chosen yet; a selected
                     // digital-audio entry stops the refresh.
                     if (comboBoxMicSources.SelectedItem == null ||
-                         comboBoxMicSources.SelectedItem.ToString().ToLower() == "select input device" || comboBoxMicSources.SelectedText == "")
+                         comboBoxMicSources.SelectedItem.ToString().ToLower() == "select input device" || comboBoxMicSources.Text == "")
                     {
                         if (comboBoxMicSources.SelectedItem != null && comboBoxMicSources.SelectedItem.ToString().ToLower().Contains("digital audio")) return;
                         // Leftover entries such as the "Select input device" placeholder are
@@ -122,9 +122,9 @@ namespace Knock_Detection
         }
         private void knockLightToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // This sets ShowKnockLight to true even when the item is being unchecked. An already
-            // open light window is reused, and it is closed when the item is unchecked.
-            Settings.Default.ShowKnockLight = true;
+            // ShowKnockLight follows the item. An already open light window is reused, and it is
+            // closed when the item is unchecked.
+            Settings.Default.ShowKnockLight = knockLightToolStripMenuItem.Checked;
             if (Application.OpenForms["KnockLight"] != null)
             {
                 knockLight = Application.OpenForms["KnockLight"] as KnockLight;
@@ -205,16 +205,13 @@ namespace Knock_Detection
         private void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
         {
             // The splitter position is stored only after the startup timer has enabled it, so
-            // restoring the layout does not overwrite the saved value. The lines after this block
-            // still save unconditionally.
+            // restoring the layout does not overwrite the saved value.
             if (splitterFromMemoryEnabled)
             {
                 Settings.Default.SplitterDistance1 = splitContainer1.SplitterDistance;
                 Settings.Default.Save();
             }
             Form1_Resize(null, null);
-            Settings.Default.SplitterDistance1 = splitContainer1.SplitterDistance;
-            Settings.Default.Save();
         }
 
         private void splitterMain_SplitterMoved(object sender, SplitterEventArgs e)
@@ -605,16 +602,15 @@ namespace Knock_Detection
 
         private void lowLatencyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The LowLatency setting is written as true only the first time low latency is turned
-            // on, and it is not saved here. A running stream is restarted so the change takes
-            // effect.
+            // The LowLatency setting follows each toggle; it is not saved here. A running stream is
+            // restarted so the change takes effect.
             if (!lowLatency && !alreadyshowlowlatencyWarning)
             {
                 alreadyshowlowlatencyWarning = true;
                 Settings.Default.LowLatency = true;
 
             }
-            lowLatency = !lowLatency;
+            Settings.Default.LowLatency = lowLatency = !lowLatency;
             lowLatencyToolStripMenuItem.Checked = lowLatency;
             if (!isStopped)
             {
@@ -632,16 +628,28 @@ namespace Knock_Detection
         }
         protected override void WndProc(ref Message m)
         {
-            // The window state is saved only when recording is stopped or the record button is not
-            // pressed. Any exception from reading WParam is swallowed so message handling always
-            // reaches base.WndProc.
-            if (isStopped || !_isRecordBtnPressed)
+            // On a real minimize, maximize or restore command, the layout is recalculated before
+            // the default handler runs.
+            if (m.Msg == WM_SYSCOMMAND)
+            {
+                int i = m.WParam.ToInt32() & 0xFFF0;
+                if (i == SC_MAXIMIZE || i == SC_MINIMIZE || i == SC_RESTORE)
+                {
+                    Form1_Resize(this, null);
+                }
+                
+            }
+            // Must run for every message, or the form stops responding to Windows.
+            base.WndProc(ref m);
+            // Once the default handler has applied a system command, the window state it set is
+            // saved, only when recording is stopped or the record button is not pressed.
+            if (m.Msg == WM_SYSCOMMAND && (isStopped || !_isRecordBtnPressed))
             {
                 try
                 {
                     // Masking with 0xFFF0 drops the low four bits of the system-command word, so
                     // SC_MINIMIZE, SC_RESTORE and SC_MAXIMIZE match whatever variant Windows
-                    // sends. This block reads WParam for every message, not only WM_SYSCOMMAND.
+                    // sends.
                     int i = m.WParam.ToInt32() & 0xFFF0;
                     if (i == SC_MINIMIZE || i == SC_RESTORE || i == SC_MAXIMIZE)
                     {
@@ -654,19 +662,6 @@ namespace Knock_Detection
                 }
                 catch { }
             }
-            // On a real minimize, maximize or restore command, the layout is recalculated before
-            // the default handler runs.
-            if (m.Msg == WM_SYSCOMMAND)
-            {
-                int i = m.WParam.ToInt32() & 0xFFF0;
-                if (i == SC_MAXIMIZE || i == SC_MINIMIZE || i == SC_RESTORE)
-                {
-                    Form1_Resize(this, null);
-                }
-                
-            }
-            // Must run last and for every message, or the form stops responding to Windows.
-            base.WndProc(ref m);
         }
 
         private void KnobFreq2_MouseWheel(object sender, MouseEventArgs e)

@@ -77,7 +77,7 @@ namespace Knock_Detection
                                 {
                                     if (folderBrowserDialog1.ShowDialog() == DialogResult.OK && string.IsNullOrWhiteSpace(folderBrowserDialog1.SelectedPath) == false)
                                     {
-                                        saveFolder = folderBrowserDialog1.SelectedPath;
+                                        saveFolder = folderBrowserDialog1.SelectedPath + "\\";
                                         continue;
                                     }
                                     else
@@ -106,31 +106,37 @@ namespace Knock_Detection
                             {
                                 // CopyTo without overwrite throws if a file with the same
                                 // second-resolution name already exists; that case lands in the
-                                // catch and only shows a message.
+                                // catch, which shows a message and leaves dest unset.
                                 temprecordedFile.CopyTo(dest);
                             }
                             catch (Exception exx)
                             {
                                MessageBox.Show("Could not move recorded file. Check if antivirus is running and preventing file permissions");
+                               dest = null;
                             }
 
-                            try
+                            // A recording that was not copied is neither listed nor given
+                            // companion files.
+                            if (dest != null)
                             {
-                                AddToRecordingListView(dest);
-                            }
-                            catch (Exception ex)
-                            {
-                                //Might fail if process is stil open
-                            }
+                                try
+                                {
+                                    AddToRecordingListView(dest);
+                                }
+                                catch (Exception ex)
+                                {
+                                    //Might fail if process is stil open
+                                }
 
-                            // The companion files (.xml, .log, .csv, .TKM) are named from dest, so
-                            // dest must already end in ".wav" for the replacements to produce
-                            // distinct names.
-                            SaveAdditionalFiles(dest);
-                            // Replay reads recordingfileName; setting it only when the copy path
-                            // ran keeps replay pointed at the saved copy rather than the temp
-                            // file.
-                            recordingfileName = dest;
+                                // The companion files (.xml, .log, .csv, .TKM) are named from dest, so
+                                // dest must already end in ".wav" for the replacements to produce
+                                // distinct names.
+                                SaveAdditionalFiles(dest);
+                                // Replay reads recordingfileName; setting it only when the copy
+                                // succeeded keeps replay pointed at the saved copy rather than the
+                                // temp file.
+                                recordingfileName = dest;
+                            }
                         }
 
 
@@ -428,8 +434,7 @@ namespace Knock_Detection
 
         private void lblRightKnockCount_Click(object sender, EventArgs e)
         {
-            var controller = sender as Label;
-            controller.Text = "0";
+            lblRightKnockCount.Text = lblLeftKnockCount.Text = "0";
             rightKnockCount = 0;
             leftKnockCount = 0;
         }
@@ -524,12 +529,11 @@ namespace Knock_Detection
         {
             try
             {
-                this.SuspendLayout();
-
                 if (mousedownPlaybackTrack == true)
                 {
                     return;
                 }
+                this.SuspendLayout();
                 if (replaystream != null)
                 {
                     // Once the stream passes the track bar maximum, the tick stops playback

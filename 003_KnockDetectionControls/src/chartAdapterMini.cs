@@ -642,16 +642,14 @@ namespace Knock_Detection.Controls
 
         public void SaveChartState(string filename)
         {
-            var stream = File.OpenWrite(filename);
-            chartThreshold.Serializer.Save(stream);
-            stream.Close();
+            using (var stream = File.Create(filename))
+                chartThreshold.Serializer.Save(stream);
         }
 
         public void LoadChartState(string filename)
         {
-            var stream = File.OpenRead(filename);
-            chartThreshold.Serializer.Load(stream);
-            stream.Close();
+            using (var stream = File.OpenRead(filename))
+                chartThreshold.Serializer.Load(stream);
         }
 
         public void savePhotoToolStripMenuItem_Click(object sender, EventArgs e)
@@ -763,7 +761,7 @@ namespace Knock_Detection.Controls
         private void EnableThreshold()
         {
             disableThresholdToolStripMenuItem.Font =
-                new Font("Segoe UI, 9pt", disableThresholdToolStripMenuItem.Font.Size);
+                new Font("Segoe UI", disableThresholdToolStripMenuItem.Font.Size);
             disableThresholdToolStripMenuItem.Text = "Disable Threshold";
             lblThresholdDisabled.Visible = false;
             thresholdEnabled = true;
@@ -774,8 +772,8 @@ namespace Knock_Detection.Controls
             disableThresholdToolStripMenuItem.Text = "Enable Threshold";
             lblThresholdDisabled.Visible = true;
             thresholdEnabled = false;
-            disableThresholdToolStripMenuItem.Font = new Font("Segoe UI Semibold, 9pt, style=Bold",
-                disableThresholdToolStripMenuItem.Font.Size);
+            disableThresholdToolStripMenuItem.Font = new Font("Segoe UI Semibold",
+                disableThresholdToolStripMenuItem.Font.Size, FontStyle.Bold);
         }
 
         private void lblThresholdDisabled_Click(object sender, EventArgs e)
@@ -897,8 +895,9 @@ namespace Knock_Detection.Controls
                     // Setting Value raises ValueChanged. nmAmplify is wired to
                     // numBoreSize_ValueChanged, so each reduction also resends TKMSET once
                     // startupDelayCheck is true. Each loud knock cuts amplification by 10%, for
-                    // example 84 to 75.6. A knock on both channels in one call cuts it twice.
-                    nmAmplify.Value *= ((decimal).9m);
+                    // example 84 to 75.6, down to the spinner's minimum. A knock on both channels
+                    // in one call cuts it twice.
+                    nmAmplify.Value = Math.Max(nmAmplify.Minimum, nmAmplify.Value * .9m);
                 }
             }
 
@@ -912,7 +911,7 @@ namespace Knock_Detection.Controls
 
                     if (volumeRight > 90)
                     {
-                        nmAmplify.Value *= ((decimal) .9m);
+                        nmAmplify.Value = Math.Max(nmAmplify.Minimum, nmAmplify.Value * .9m);
                     }
             }
             
@@ -948,12 +947,13 @@ namespace Knock_Detection.Controls
                     DrawRpmOnChart(rpm, volumeLeft, volumeLeft);
                 }
 
-            // Updates resume only when suspendUpdatesContinously is false. A caller passing true
-            // leaves the series suspended.
+            // Updates and layout resume only when suspendUpdatesContinously is false. A caller
+            // passing true leaves the series and the layout suspended.
             if (!suspendUpdatesContinously)
             {
                 chartThreshold.Update();
                 chartThreshold.Series.ResumeUpdates();
+                chartThreshold.ResumeLayout();
             }
         }
 
@@ -1931,6 +1931,11 @@ namespace Knock_Detection.Controls
             this.numBoreSize.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.numBoreSize.Maximum = new decimal(new int[] {
             127,
+            0,
+            0,
+            0});
+            this.numBoreSize.Minimum = new decimal(new int[] {
+            1,
             0,
             0,
             0});

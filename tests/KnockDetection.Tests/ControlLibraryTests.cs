@@ -135,6 +135,25 @@ namespace KnockDetection.Tests
         }
 
         [Fact]
+        public void ChartStateSavedOverALongerOneLoadsBack()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            using (var control = new chartAdapterMini())
+            {
+                for (int rpm = 2000; rpm < 6000; rpm += 100)
+                    Live(control, rpm, 30, 0);
+                control.SaveChartState(file);
+                Call(control, "clearRecordingToolStripMenuItem_Click");
+                Live(control, 3000, 50, 0);
+                control.SaveChartState(file);
+                Call(control, "clearRecordingToolStripMenuItem_Click");
+                control.LoadChartState(file);
+                Assert.Equal(50, control.chartThreshold.Series["SeriesActualLeft"].Points.Single().YValues[0]);
+            }
+            System.IO.File.Delete(file);
+        }
+
+        [Fact]
         public void ClearRecordingEmptiesTheChart()
         {
             using (var control = new chartAdapterMini())
@@ -183,6 +202,11 @@ namespace KnockDetection.Tests
                 Live(control, 4000, 95, 0);
                 Assert.Equal(75.6m, control.nmAmplify.Value);
                 Assert.EndsWith("TKMSET|6800|7200|76|60|0|0|", port.Sent());
+
+                // Loud knock after loud knock takes it down to the spinner's least, 10.
+                for (int i = 0; i < 25; i++)
+                    Live(control, 4000, 95, 0);
+                Assert.Equal(10m, control.nmAmplify.Value);
             }
         }
 

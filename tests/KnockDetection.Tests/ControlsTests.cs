@@ -1,3 +1,5 @@
+using System;
+using System.IO.Ports;
 using System.Reflection;
 using System.Windows.Forms;
 using Knock_Detection;
@@ -50,6 +52,36 @@ namespace KnockDetection.Tests
                 // A level under the old curve but over the new one is knock.
                 form.DetectKnock(4000, false, 20, 0, 0, 0, out double left, out _);
                 Assert.True(left > 0);
+            }
+        }
+
+        [Fact]
+        public void CompactViewTakesABoreOfZeroAsItsLeastAndProbesAgainAfterALostLink()
+        {
+            using (var port = new ControlLibraryTests.Port())
+            using (var chart = new chartAdapterMini())
+            {
+                chart.damReader = new DAMReader(port.Name, 5) { Connected = true };
+                chart.numBoreSize.Text = "0"; // typed by the user
+                Assert.Equal(1m, chart.numBoreSize.Value);
+                Assert.StartsWith("TKMSET|572600|573400|", port.Sent());
+
+                // Unlinked, each port is tried once more than there are ports, then probing rests.
+                chart.damReader = null;
+                Action tick = () => typeof(chartAdapterMini).GetMethod("timerAutoConnect_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < SerialPort.GetPortNames().Length + 2; i++)
+                    tick();
+                var probe = chart.damReader;
+                tick();
+                Assert.Same(probe, chart.damReader);
+
+                // Once linked, a lost link is probed for again.
+                probe.Connected = true;
+                tick();
+                probe.Close();
+                tick();
+                Assert.NotSame(probe, chart.damReader);
+                chart.damReader.Close();
             }
         }
     }

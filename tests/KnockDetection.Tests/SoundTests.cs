@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Knock_Detection;
@@ -126,6 +127,37 @@ namespace KnockDetection.Tests
                 Assert.False(form.wasAutoRec);
                 Assert.True(File.Exists(wav) && File.Exists(Path.ChangeExtension(wav, ".log")));
             }
+        }
+
+        [Fact]
+        public void AFolderPickedInPlaceOfARefusedOneHoldsTheDayFolder()
+        {
+            // The folder dialog picks folders under the user's own.
+            string home = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "knock" + Path.GetRandomFileName());
+            string picked = Directory.CreateDirectory(Path.Combine(home, "picked")).FullName;
+            using (var form = NewForm())
+            using (var answer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                // The message says why the folder is refused; the user then picks another one.
+                answer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1) && f.Visible).ToList())
+                    {
+                        var tree = box.Controls.OfType<TreeView>().FirstOrDefault();
+                        tree?.GetType().GetProperty("SelectedPath", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tree, picked);
+                        if (tree == null || tree.SelectedNode != null)
+                            box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("OK"))?.PerformClick();
+                    }
+                };
+                answer.Start();
+                string wav = Record(form, () =>
+                {
+                    Settings.Default.LastFolder = Directory.CreateDirectory(Path.Combine(TempDir(), "Program Files")).FullName;
+                    form.btnStop_Click(form.btnStop, EventArgs.Empty);
+                });
+                Assert.StartsWith(picked + "\\", wav);
+            }
+            Directory.Delete(home, true);
         }
 
         [Fact]

@@ -289,9 +289,9 @@ namespace Knock_Detection.Controls
                     this.damReader.outBuffer = "TKMMLT|" + (decimal.One / this.RPMMultiplier).ToString() + "|";
                     this.damReader.Flush();
                 }
-                catch (System.IO.IOException)
+                catch (System.IO.IOException ex)
                 {
-
+                    MessageBox.Show("Could not send the threshold to the device: " + ex.Message);
                 }
             }
         }
@@ -565,12 +565,13 @@ namespace Knock_Detection.Controls
                 
             }
 
-            // With suspendUpdatesContinously set, updates stay suspended after this call, and the
-            // caller owns the matching ResumeUpdates.
+            // With suspendUpdatesContinously set, updates and layout stay suspended after this
+            // call, and the caller owns the matching ResumeUpdates.
             if (!suspendUpdatesContinously)
             {
                 this.chartThreshold.Refresh();
                 this.chartThreshold.Series.ResumeUpdates();
+                this.chartThreshold.ResumeLayout();
             }
         }
 
@@ -628,15 +629,9 @@ namespace Knock_Detection.Controls
         {
             chartThreshold.Series.SuspendUpdates();
 
-            if (knockValLeft > 0)
+            // Each rpm is marked once per side until the knock tables are cleared.
+            if (knockValLeft > 0 && this._hsAlreadyknockedL[(int)rpm] == null)
             {
-                // Each rpm is marked once per side until the knock tables are cleared. A repeat on
-                // the left returns from the whole method, so the right side of that sample is not
-                // looked at.
-                if (this._hsAlreadyknockedL[(int)rpm] != null)
-                {
-                    return;
-                }
                 // The plotted height is the excess over threshold laid on top of the threshold at
                 // that rpm, capped at 90. An excess of 12 at threshold 50 plots at 62; an excess
                 // of 45 plots at 90.
@@ -653,12 +648,8 @@ namespace Knock_Detection.Controls
                 }));
                 this._hsAlreadyknockedL[(int)rpm] = (double)knockValLeft;
             }
-            if (knockValRight > 0)
+            if (knockValRight > 0 && this._hsAlreadyknockedR[(int)rpm] == null)
             {
-                if (this._hsAlreadyknockedR[(int)rpm] != null)
-                {
-                    return;
-                }
                 double num2 = knockValRight + GetThresholdValueAtRpm((int)rpm);
                 if (num2 > 90)
                 {
@@ -670,6 +661,7 @@ namespace Knock_Detection.Controls
                     }));
                 this._hsAlreadyknockedR[(int)rpm] = (double)knockValRight;
             }
+            chartThreshold.Series.ResumeUpdates();
         }
 
         public void AddBaselineThreshold(List<RpmValuePair> rpmValuePairs)
@@ -841,17 +833,15 @@ namespace Knock_Detection.Controls
         public void SaveChartState(string filename)
         {
             // File.Create overwrites an existing file.
-            FileStream fs = File.Create(filename);
-            this.chartThreshold.Serializer.Save(fs);
-            fs.Close();
+            using (FileStream fs = File.Create(filename))
+                this.chartThreshold.Serializer.Save(fs);
         }
 
         public void LoadChartState(string filename)
         {
 
-            FileStream fs2 = File.OpenRead(filename);
-            this.chartThreshold.Serializer.Load(fs2);
-            fs2.Close();
+            using (FileStream fs2 = File.OpenRead(filename))
+                this.chartThreshold.Serializer.Load(fs2);
 
         }
 
@@ -1003,7 +993,7 @@ namespace Knock_Detection.Controls
                 // The tail point sits 1000 rpm past the last bucket (10900 with a 10000 axis), so
                 // the lookup built next reaches beyond the axis maximum.
                 this.ThresholdDataPoints.Add(new RpmValuePair { rpm = (int)num + 1000, value = num2 });
-                this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint((double)((int)num + 1000), num2 + (double)num4));
+                this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint((double)((int)num + 1000), num2));
             }
             catch (Exception ex)
             {
@@ -1064,7 +1054,7 @@ namespace Knock_Detection.Controls
 
         private void EnableThreshold()
         {
-            this.disableThresholdToolStripMenuItem.Font = new Font("Segoe UI, 9pt", this.disableThresholdToolStripMenuItem.Font.Size);
+            this.disableThresholdToolStripMenuItem.Font = new Font("Segoe UI", this.disableThresholdToolStripMenuItem.Font.Size);
             this.disableThresholdToolStripMenuItem.Text = "Disable Threshold";
             this.lblThresholdDisabled.Visible = false;
             this.thresholdEnabled = true;
@@ -1076,7 +1066,7 @@ namespace Knock_Detection.Controls
             this.lblThresholdDisabled.Visible = true;
             this.thresholdEnabled = false;
 
-            this.disableThresholdToolStripMenuItem.Font = new Font("Segoe UI Semibold, 9pt, style=Bold", this.disableThresholdToolStripMenuItem.Font.Size);
+            this.disableThresholdToolStripMenuItem.Font = new Font("Segoe UI Semibold", this.disableThresholdToolStripMenuItem.Font.Size, FontStyle.Bold);
         }
 
         private void lblThresholdDisabled_Click(object sender, EventArgs e)
@@ -1103,7 +1093,7 @@ namespace Knock_Detection.Controls
         /// While disconnected, probes one port per 1 s tick, cycling through the port names with a
         /// new DAMReader each time. Attempts are capped at the port count plus one. With 3 ports,
         /// ticks 1 to 4 try ports 0, 1, 2 and 0, and later ticks return until the port count
-        /// changes. With no ports the cap does not apply; indexing the empty list throws and is
+        /// changes. A tick that finds the link up starts the count again. With no ports the cap does not apply; indexing the empty list throws and is
         /// swallowed on each tick.
         /// </summary>
         private void timerAutoConnect_Tick(object sender, EventArgs e)
@@ -1132,6 +1122,7 @@ namespace Knock_Detection.Controls
                 {
                 }
             }
+            else damRetries = 0;
         }
 
         private void timerDraw_Tick(object sender, EventArgs e)
@@ -1254,6 +1245,7 @@ namespace Knock_Detection.Controls
 
                 this.chartThreshold.Refresh();
                 this.chartThreshold.Series.ResumeUpdates();
+                this.chartThreshold.ResumeLayout();
             }
         }
 
@@ -1288,8 +1280,8 @@ namespace Knock_Detection.Controls
             {
                 this.boreSize = this.numBoreSize.Value;
                 // Example: bore 84 gives 573000 / 84 / 1000 = 6.82, rounded to 6.8. The band sent
-                // is 6.4 to 7.2, written as 6400 and 7200. A bore of 0, which the spinner's range
-                // allows, throws DivideByZeroException.
+                // is 6.4 to 7.2, written as 6400 and 7200. The spinner starts at 1, so the bore is
+                // never 0.
                 this.frequency = Math.Round(573000.0m / this.boreSize / 1000m, 1);
                 this.amplify = this.nmAmplify.Value;
                 this.filter = this.nmFilter.Value;
@@ -1806,6 +1798,11 @@ namespace Knock_Detection.Controls
             this.numBoreSize.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.numBoreSize.Maximum = new decimal(new int[] {
             127,
+            0,
+            0,
+            0});
+            this.numBoreSize.Minimum = new decimal(new int[] {
+            1,
             0,
             0,
             0});
