@@ -1093,8 +1093,8 @@ namespace Knock_Detection.Controls
         /// While disconnected, probes one port per 1 s tick, cycling through the port names with a
         /// new DAMReader each time. Attempts are capped at the port count plus one. With 3 ports,
         /// ticks 1 to 4 try ports 0, 1, 2 and 0, and later ticks return until the port count
-        /// changes. A tick that finds the link up starts the count again. With no ports the cap does not apply; indexing the empty list throws and is
-        /// swallowed on each tick.
+        /// changes or a tick finds the link up. With no ports the cap does not apply; indexing the
+        /// empty list throws and is swallowed on each tick.
         /// </summary>
         private void timerAutoConnect_Tick(object sender, EventArgs e)
         {
