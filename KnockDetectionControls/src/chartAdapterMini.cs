@@ -68,7 +68,7 @@ namespace Knock_Detection.Controls
         public int RPMMultiplier = 1;
         public int Increment = 200;
         public int Decrement = 1;
-        int max = 5;
+        int thresholdMargin = 5;
 
         private long lastKnockedTime = 0;
         private bool hasRpm;
@@ -278,8 +278,7 @@ namespace Knock_Detection.Controls
             chartThreshold.Series["SeriesThreshold"].Color = Color.AntiqueWhite;
             foreach (var thresholdPoint in thresholdDataPoints)
             {
-                var dp = new DataPoint(thresholdPoint.rpm, thresholdPoint.value);
-                chartThreshold.Series["SeriesThreshold"].Points.Add(dp);
+                chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint(thresholdPoint.rpm, thresholdPoint.value));
             }
 
             UpdateThresholdDataPoints();
@@ -845,7 +844,7 @@ namespace Knock_Detection.Controls
                 decimal newFastRPM = (damReader.GetRPM(ref RPM)) / RPMMultiplier;
                 RPM = (double) newFastRPM;
 
-                this.ShowLiveSnd(0M, (decimal) 0, (decimal) 0, sound, (double)levelRight, knocked, threshold,
+                this.ShowLiveSnd(0M, 0M, 0M, sound, (double)levelRight, knocked, threshold,
                         TimeSpan.FromTicks(DateTime.Now.Ticks), false, FASTRPM, SLOWRPM);
             }
         }
@@ -864,7 +863,7 @@ namespace Knock_Detection.Controls
             int mid = size / 2;
             // For an even count, the two middle values are averaged: [1, 3, 5, 7] gives (3 + 5) /
             // 2 = 4. Sorting a clone leaves the caller's array unchanged.
-            double median = (size % 2 != 0) ? (double) sortedPNumbers[mid] : ((double) sortedPNumbers[mid] + (double) sortedPNumbers[mid - 1]) / 2;
+            double median = (size % 2 != 0) ? sortedPNumbers[mid] : (sortedPNumbers[mid] + sortedPNumbers[mid - 1]) / 2;
             return median;
         }
 
@@ -887,8 +886,7 @@ namespace Knock_Detection.Controls
             if (knocked && volumeLeft > threshold * (double) knockThreshold)
             {
                 long milliseconds = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
-                    double newVAl = (double)volumeLeft;
-                    chartThreshold.Series["SeriesKnockedLeft"].Points.Add(new DataPoint(rpm, newVAl));
+                    chartThreshold.Series["SeriesKnockedLeft"].Points.Add(new DataPoint(rpm, volumeLeft));
                     lastKnockedTime = milliseconds;
                 if (volumeLeft > 90)
                 {
@@ -905,8 +903,7 @@ namespace Knock_Detection.Controls
             if (knocked && volumeRight > threshold * (double) knockThreshold)
             {
                 long milliseconds = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
-                    double newVAl = (double)volumeRight;
-                    chartThreshold.Series["SeriesKnockedRight"].Points.Add(new DataPoint(rpm, newVAl));
+                    chartThreshold.Series["SeriesKnockedRight"].Points.Add(new DataPoint(rpm, volumeRight));
                     lastKnockedTime = milliseconds;
 
                     if (volumeRight > 90)
@@ -975,16 +972,16 @@ namespace Knock_Detection.Controls
                     // band edges sit 0.2 either side. For a bore of 82: 573000 / 82 = 6987.8, /
                     // 1000 = 6.9878, rounds to 7.0. That gives edges of 6.8 and 7.2, sent as 6800
                     // and 7200.
-                    frequency = Math.Round( (decimal)573000.0m / (numBoreSize.Value) / 1000, 1);
+                    frequency = Math.Round( 573000.0m / (numBoreSize.Value) / 1000, 1);
 
-                    decimal offset1 = frequency - (decimal)0.2m;
-                    decimal offset2 = frequency + (decimal)0.2m;
+                    decimal bandLow = frequency - 0.2m;
+                    decimal bandHigh = frequency + 0.2m;
 
                     StringBuilder strb = new StringBuilder();
                     strb.Append("TKMSET|");
                     // Every field, the last included, ends with '|'.
-                    strb.Append((Convert.ToInt32((offset1) * 1000)).ToString() + "|");
-                    strb.Append((Convert.ToInt32((offset2) * 1000)).ToString() + "|");
+                    strb.Append((Convert.ToInt32((bandLow) * 1000)).ToString() + "|");
+                    strb.Append((Convert.ToInt32((bandHigh) * 1000)).ToString() + "|");
                     // Convert.ToInt32 rounds halves to even, so an amplification of 84.5 is sent
                     // as 84 and 85.5 as 86.
                     strb.Append((Convert.ToInt32(nmAmplify.Value)).ToString() + "|");
@@ -1230,15 +1227,15 @@ namespace Knock_Detection.Controls
                     // Reset always uses a bore of 84 and a wider band of ±0.4. That is 573000 / 84
                     // / 1000 = 6.821, rounded to 6.8, so the edges 6.4 and 7.2 are sent as 6400
                     // and 7200.
-                    frequency = Math.Round( (decimal)573000.0m / (84m) / 1000, 1);
-                    decimal offset1 = frequency - (decimal)0.4m;
-                    decimal offset2 = frequency + (decimal)0.4m;
+                    frequency = Math.Round( 573000.0m / (84m) / 1000, 1);
+                    decimal bandLow = frequency - 0.4m;
+                    decimal bandHigh = frequency + 0.4m;
 
                     StringBuilder strb = new StringBuilder();
                     strb.Append("TKMSET|");
                     
-                    strb.Append(Convert.ToInt32(offset1*1000).ToString() + "|");
-                    strb.Append(Convert.ToInt32(offset2*1000).ToString() + "|");
+                    strb.Append(Convert.ToInt32(bandLow*1000).ToString() + "|");
+                    strb.Append(Convert.ToInt32(bandHigh*1000).ToString() + "|");
                     strb.Append(Convert.ToInt32(65).ToString() + "|");
                     strb.Append((Convert.ToInt32(65)).ToString() + "|");
 
@@ -1276,7 +1273,7 @@ namespace Knock_Detection.Controls
             if (x < in_min)
                 x = in_min;
             // mapDouble(150, 0, 100, 0, 10) clamps 150 to 100 and returns 10.
-            return (double) ((x - in_min) * (out_max - out_min) / (in_max - in_min) + out_min);
+            return (x - in_min) * (out_max - out_min) / (in_max - in_min) + out_min;
         }
 
         private double map(decimal x, int in_min, int in_max, int out_min, int out_max)

@@ -64,7 +64,7 @@ namespace Knock_Detection.Controls
         /// <summary>
         /// The margin added above the loudest level when auto-setting the threshold.
         /// </summary>
-        private int max = 5;
+        private int thresholdMargin = 5;
 
         /// <summary>
         /// Holds at most one key: the rpm the RPM line was last drawn at.
@@ -320,8 +320,7 @@ namespace Knock_Detection.Controls
             this.chartThreshold.Series["SeriesThreshold"].Color = Color.AntiqueWhite;
             foreach (RpmValuePair rpmValuePair in rpmValuePairList)
             {
-                DataPoint dataPoint = new DataPoint((double)rpmValuePair.rpm, rpmValuePair.value);
-                this.chartThreshold.Series["SeriesThreshold"].Points.Add(dataPoint);
+                this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint(rpmValuePair.rpm, rpmValuePair.value));
             }
             this.UpdateThresholdDataPoints();
         }
@@ -371,30 +370,30 @@ namespace Knock_Detection.Controls
                 if (this.selectedDataPoint != null)
                 {
 
-                    int num = e.Y;
+                    int pixelY = e.Y;
                     // A pointer outside the chart's height is replaced by pixel 50, not clamped to
                     // the edge.
-                    if (num < 0)
+                    if (pixelY < 0)
                     {
-                        num = 50;
+                        pixelY = 50;
                     }
 
-                    if (num > chartThreshold.Size.Height - 1)
+                    if (pixelY > chartThreshold.Size.Height - 1)
                     {
-                        num = 50;
+                        pixelY = 50;
                     }
 
 
 
-                    double num2 = this.chartThreshold.ChartAreas[0].AxisY.PixelPositionToValue(num);
-                    num2 = Math.Min(num2, this.chartThreshold.ChartAreas[0].AxisY.Maximum);
+                    double yValue = this.chartThreshold.ChartAreas[0].AxisY.PixelPositionToValue(pixelY);
+                    yValue = Math.Min(yValue, this.chartThreshold.ChartAreas[0].AxisY.Maximum);
 
 
                     // When the first series is a column chart, values at or below zero are held at
                     // 0.011.
-                    if (num2 <= 0 && this.chartThreshold.Series[0].ChartType == SeriesChartType.Column)
+                    if (yValue <= 0 && this.chartThreshold.Series[0].ChartType == SeriesChartType.Column)
                     {
-                        num2 = 0.011;
+                        yValue = 0.011;
                     }
 
 
@@ -406,23 +405,23 @@ namespace Knock_Detection.Controls
                         if (!shiftKeyPressingFixer)
                         {
                             shiftKeyPressingFixer = true;
-                            this.selectedDataPoint.YValues[0] = num2;
+                            this.selectedDataPoint.YValues[0] = yValue;
                         }
                         else
                         {
                             foreach (DataPoint dataPoint in this.chartThreshold.Series["SeriesThreshold"].Points)
                             {
-                                dataPoint.YValues[0] += (num2 - prevyValue);
+                                dataPoint.YValues[0] += (yValue - prevyValue);
                             }
                         }
                     }
                     else
                     {
 
-                        this.selectedDataPoint.YValues[0] = num2;
+                        this.selectedDataPoint.YValues[0] = yValue;
                     }
 
-                    prevyValue = num2;
+                    prevyValue = yValue;
 
                     // When the second point is dragged, the first takes the same Y values, so the
                     // start of the curve follows it.
@@ -456,13 +455,13 @@ namespace Knock_Detection.Controls
                 {
                     if (!this.isLogging)
                     {
-                        double RPM = Math.Round(chartThreshold.ChartAreas[0].AxisX.PixelPositionToValue(e.X), 0);
+                        double pointerRpm = Math.Round(chartThreshold.ChartAreas[0].AxisX.PixelPositionToValue(e.X), 0);
 
-                        this.toolTip2.SetToolTip(chartThreshold, RPM.ToString() ?? "");
-                        this.toolTip2.Show(RPM.ToString() ?? "", this, new Point(e.Location.X + 10, e.Location.Y));
-                        if (RPM > 100)
+                        this.toolTip2.SetToolTip(chartThreshold, pointerRpm.ToString() ?? "");
+                        this.toolTip2.Show(pointerRpm.ToString() ?? "", this, new Point(e.Location.X + 10, e.Location.Y));
+                        if (pointerRpm > 100)
                         {
-                            this.curRPMString = RPM + " RPM";
+                            this.curRPMString = pointerRpm + " RPM";
                         }
                     }
                 }
@@ -529,11 +528,8 @@ namespace Knock_Detection.Controls
             }
             else
             {
-                RpmValuePair dpLeft = new RpmValuePair(rpm, volumeLeft);
-                this.ActualDataPointsL.Add(dpLeft);
-                RpmValuePair dpRight = new RpmValuePair(rpm, volumeRight);
-
-                this.ActualDataPointsR.Add(dpRight);
+                this.ActualDataPointsL.Add(new RpmValuePair(rpm, volumeLeft));
+                this.ActualDataPointsR.Add(new RpmValuePair(rpm, volumeRight));
 
                 if (isLogging)
                 {
@@ -542,13 +538,13 @@ namespace Knock_Detection.Controls
                     if (volumeLeft > 1 && volumeLeft >= volumeRight && rpm > 2000)
                     {
                         CleanupPrevious(this.chartThreshold.Series["SeriesActualLeft"].Points);
-                        this.chartThreshold.Series["SeriesActualLeft"].Points.Add(new DataPoint((double)rpm, (double)volumeLeft));
+                        this.chartThreshold.Series["SeriesActualLeft"].Points.Add(new DataPoint(rpm, volumeLeft));
                     }
 
                     else if (volumeRight > 1 && volumeRight >= volumeLeft && rpm > 2000)
                     {
                         CleanupPrevious(this.chartThreshold.Series["SeriesActualRight"].Points);
-                        this.chartThreshold.Series["SeriesActualRight"].Points.Add(new DataPoint((double)rpm, (double)volumeRight));
+                        this.chartThreshold.Series["SeriesActualRight"].Points.Add(new DataPoint(rpm, volumeRight));
                     }
 
                 }
@@ -558,10 +554,10 @@ namespace Knock_Detection.Controls
             CleanupPrevious(this.chartThreshold.Series["SeriesMAP"].Points);
 
             //only update RPM line if it hasn’t already been drawn on that RPM
-            if (!suspendUpdatesContinously && hsAlreadyPresent[(int)rpm] == null)
+            if (!suspendUpdatesContinously && hsAlreadyPresent[rpm] == null)
             {
                 
-                    DrawRpmOnChart((int)rpm, volumeLeft, volumeRight);
+                    DrawRpmOnChart(rpm, volumeLeft, volumeRight);
                 
             }
 
@@ -593,14 +589,14 @@ namespace Knock_Detection.Controls
             this.chartThreshold.Series["SeriesRPMLine"].Points.Clear();
             // The line runs from -9 to 99, just past both ends of the -8..100 Y axis, so it reads
             // as a full-height marker.
-            this.chartThreshold.Series["SeriesRPMLine"].Points.Add(new DataPoint((double)rpm, -9));
-            this.chartThreshold.Series["SeriesRPMLine"].Points.Add(new DataPoint((double)rpm, 99));
+            this.chartThreshold.Series["SeriesRPMLine"].Points.Add(new DataPoint(rpm, -9));
+            this.chartThreshold.Series["SeriesRPMLine"].Points.Add(new DataPoint(rpm, 99));
             this.chartThreshold.Series["SeriesRPMLine"].Color = Color.DarkOrange;
 
             // hsAlreadyPresent holds only the rpm last drawn, so the line is redrawn whenever the
             // rpm changes.
             this.hsAlreadyPresent.Clear();
-            this.hsAlreadyPresent[(int)rpm] = 1;
+            this.hsAlreadyPresent[rpm] = 1;
         }
 
         /// <summary>
@@ -630,36 +626,36 @@ namespace Knock_Detection.Controls
             chartThreshold.Series.SuspendUpdates();
 
             // Each rpm is marked once per side until the knock tables are cleared.
-            if (knockValLeft > 0 && this._hsAlreadyknockedL[(int)rpm] == null)
+            if (knockValLeft > 0 && this._hsAlreadyknockedL[rpm] == null)
             {
                 // The plotted height is the excess over threshold laid on top of the threshold at
                 // that rpm, capped at 90. An excess of 12 at threshold 50 plots at 62; an excess
                 // of 45 plots at 90.
-                double num = knockValLeft + GetThresholdValueAtRpm((int)rpm);
-                if (num > 90)
+                double plottedHeightLeft = knockValLeft + GetThresholdValueAtRpm(rpm);
+                if (plottedHeightLeft > 90)
                 {
-                    num = 90;
+                    plottedHeightLeft = 90;
                 }
                 // The second Y value carries the sample time in seconds.
-                this.chartThreshold.Series["SeriesKnockedLeft"].Points.Add(new DataPoint((double)rpm, new double[]
+                this.chartThreshold.Series["SeriesKnockedLeft"].Points.Add(new DataPoint(rpm, new double[]
                 {
-                    num,
+                    plottedHeightLeft,
                     timestamp.TotalSeconds
                 }));
-                this._hsAlreadyknockedL[(int)rpm] = (double)knockValLeft;
+                this._hsAlreadyknockedL[rpm] = knockValLeft;
             }
-            if (knockValRight > 0 && this._hsAlreadyknockedR[(int)rpm] == null)
+            if (knockValRight > 0 && this._hsAlreadyknockedR[rpm] == null)
             {
-                double num2 = knockValRight + GetThresholdValueAtRpm((int)rpm);
-                if (num2 > 90)
+                double plottedHeightRight = knockValRight + GetThresholdValueAtRpm(rpm);
+                if (plottedHeightRight > 90)
                 {
-                    num2 = 90;
+                    plottedHeightRight = 90;
                 }
-                this.chartThreshold.Series["SeriesKnockedRight"].Points.Add(new DataPoint((double)rpm, new double[]
+                this.chartThreshold.Series["SeriesKnockedRight"].Points.Add(new DataPoint(rpm, new double[]
                     {
-                        num2,  timestamp.TotalSeconds
+                        plottedHeightRight,  timestamp.TotalSeconds
                     }));
-                this._hsAlreadyknockedR[(int)rpm] = (double)knockValRight;
+                this._hsAlreadyknockedR[rpm] = knockValRight;
             }
             chartThreshold.Series.ResumeUpdates();
         }
@@ -669,7 +665,7 @@ namespace Knock_Detection.Controls
             this.ThresholdDataPoints = rpmValuePairs;
             foreach (RpmValuePair rpmValuePair in rpmValuePairs)
             {
-                this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint((double)rpmValuePair.rpm, rpmValuePair.value));
+                this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint(rpmValuePair.rpm, rpmValuePair.value));
             }
         }
 
@@ -840,8 +836,8 @@ namespace Knock_Detection.Controls
         public void LoadChartState(string filename)
         {
 
-            using (FileStream fs2 = File.OpenRead(filename))
-                this.chartThreshold.Serializer.Load(fs2);
+            using (FileStream fs = File.OpenRead(filename))
+                this.chartThreshold.Serializer.Load(fs);
 
         }
 
@@ -929,71 +925,67 @@ namespace Knock_Detection.Controls
                 this.chartThreshold.Series["SeriesThreshold"].BorderWidth = 3;
                 this.chartThreshold.Series["SeriesThreshold"].Color = Color.AntiqueWhite;
                 this.ThresholdDataPoints.Clear();
-                double num = 0;
-                double num2 = 0;
-                double num3 = 0;
-                //this is the difference between the top of the auto threshold line and the actual knock level
-                int num4 = max;
+                double lastBucketRpm = 0;
+                double bucketValue = 0;
                 this.ThresholdDataPoints.Add(new RpmValuePair { rpm = 0, value = 10 });
                 this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint(10.0, 10.0));
                 this.ThresholdDataPoints.Add(new RpmValuePair { rpm = 200, value = 10 });
                 this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint(200.0, 10.0));
-                int num5 = (int)xAxisMaximum;
-                double num6 = 0; int increment = 500;
-                double num8 = 0;
+                int axisMaxRpm = (int)xAxisMaximum;
+                double highestPeak = 0; int increment = 500;
+                double lastKeptRpm = 0;
                 List<RpmValuePair> pairs = dataPoints.ToList();
-                List<RpmValuePair> actualDataPointsL = dataPoints.ToList();
+                List<RpmValuePair> keptPairs = dataPoints.ToList();
                 foreach (var item in pairs)
                 {
                     // A pull is taken as one rising sweep. A sample is kept only if its rpm is
                     // above the last kept rpm and within maxRpm; a sample whose rpm falls back or
                     // repeats is removed.
-                    if (item.rpm > num8 && item.rpm <= this.maxRpm && item.rpm - num8 < num5)
+                    if (item.rpm > lastKeptRpm && item.rpm <= this.maxRpm && item.rpm - lastKeptRpm < axisMaxRpm)
                     {
-                        num8 = (int)item.rpm;
+                        lastKeptRpm = item.rpm;
                     }
                     else
                     {
-                        actualDataPointsL.Remove(actualDataPointsL.First(x => x.rpm == item .rpm && x .value == item .value));
+                        keptPairs.Remove(keptPairs.First(x => x.rpm == item .rpm && x .value == item .value));
                     }
                 }
 
 
 
-                dataPoints = actualDataPointsL.ToArray();
+                dataPoints = keptPairs.ToArray();
                 // One point per 500 rpm bucket, from 400 up to the axis maximum, at the loudest
                 // sample in [i, i+500) plus the margin. With a maximum of 10000 that gives rpm
                 // 400, 900 ... 9900 (20 points). A bucket peaking at 42 gets 47, and an empty
                 // bucket gets 5.
-                for (int i = 400; i <= num5; i += increment)
+                for (int i = 400; i <= axisMaxRpm; i += increment)
                 {
-                    double d = dataPoints.Where(x => x.rpm >= i && x.rpm < i + increment).Count() > 0 ? dataPoints.Where(x => x.rpm >= i && x.rpm < i + increment).Max(y => y.value) : 0;
-                    num2 = Math.Max(0.0, Math.Max(0, d));
-                    // num6 keeps the highest bucket peak, without the margin.
-                    if (num2 > num6)
+                    double bucketPeak = dataPoints.Where(x => x.rpm >= i && x.rpm < i + increment).Count() > 0 ? dataPoints.Where(x => x.rpm >= i && x.rpm < i + increment).Max(y => y.value) : 0;
+                    bucketValue = Math.Max(0.0, Math.Max(0, bucketPeak));
+                    // highestPeak keeps the highest bucket peak, without the margin.
+                    if (bucketValue > highestPeak)
                     {
-                        num6 = num2;
+                        highestPeak = bucketValue;
                     }
-                    num2 += (double)num4;
-                    num3 = (double)i;
-                    this.ThresholdDataPoints.Add(new RpmValuePair { rpm = (int)num3, value = num2 });
-                    this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint(num3, num2));
-                    num = (double)i;
+                    bucketValue += thresholdMargin;
+                    this.ThresholdDataPoints.Add(new RpmValuePair { rpm = i, value = bucketValue });
+                    this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint(i, bucketValue));
+                    lastBucketRpm = i;
                 }
-                if ((double)num5 < maxRpm)
+                if (axisMaxRpm < maxRpm)
                 {
-                    for (int i = (int)(num5 + 400); i < maxRpm; i += 400)
+                    for (int i = axisMaxRpm + 400; i < maxRpm; i += 400)
                     {
-                        RpmValuePair rpmValuePair = new RpmValuePair { rpm = i, value = num6 };
+                        RpmValuePair rpmValuePair = new RpmValuePair { rpm = i, value = highestPeak };
                         this.ThresholdDataPoints.Add(rpmValuePair);
                         this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint(i, rpmValuePair.value));
                     }
                 }
-                this.ThresholdDataPoints.Add(new RpmValuePair { rpm = (int)num5, value = this.ThresholdDataPoints[this.ThresholdDataPoints.Count - 1].value });
+                this.ThresholdDataPoints.Add(new RpmValuePair { rpm = axisMaxRpm, value = this.ThresholdDataPoints[this.ThresholdDataPoints.Count - 1].value });
                 // The tail point sits 1000 rpm past the last bucket (10900 with a 10000 axis), so
                 // the lookup built next reaches beyond the axis maximum.
-                this.ThresholdDataPoints.Add(new RpmValuePair { rpm = (int)num + 1000, value = num2 });
-                this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint((double)((int)num + 1000), num2));
+                this.ThresholdDataPoints.Add(new RpmValuePair { rpm = (int)lastBucketRpm + 1000, value = bucketValue });
+                this.chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint((int)lastBucketRpm + 1000, bucketValue));
             }
             catch (Exception ex)
             {
@@ -1183,14 +1175,14 @@ namespace Knock_Detection.Controls
             //get the median            
             int size = sortedPNumbers.Length;
             int mid = size / 2;
-            double median = (size % 2 != 0) ? (double)sortedPNumbers[mid] : ((double)sortedPNumbers[mid] + (double)sortedPNumbers[mid - 1]) / 2;
+            double median = (size % 2 != 0) ? sortedPNumbers[mid] : (sortedPNumbers[mid] + sortedPNumbers[mid - 1]) / 2;
             return median;
         }
 
         public void ShowLiveSnd(decimal AFR, decimal MAP, decimal Duty, double volumeLeft, double volumeRight, double threshold, TimeSpan timestamp, bool suspendUpdatesContinously = false)
         {
             // Convert.ToInt32 rounds halves to even: 2500.5 rpm becomes 2500.
-            int num = Convert.ToInt32(this.RPM);
+            int rpm = Convert.ToInt32(this.RPM);
 
 
             double knockValLeft = 0.0;
@@ -1204,40 +1196,37 @@ namespace Knock_Detection.Controls
 
             if (knockValLeft != 0 || knockValRight != 0)
             {
-                this.AddKnockValues(num, knockValLeft, knockValRight, timestamp);
-                this.KnockedL.Add(new RpmValuePair { rpm = num, value = knockValLeft });
-                this.KnockedR.Add(new RpmValuePair { rpm = num, value = knockValRight });
+                this.AddKnockValues(rpm, knockValLeft, knockValRight, timestamp);
+                this.KnockedL.Add(new RpmValuePair { rpm = rpm, value = knockValLeft });
+                this.KnockedR.Add(new RpmValuePair { rpm = rpm, value = knockValRight });
             }
             else
             {
 
-                RpmValuePair dpLeft = new RpmValuePair(num, volumeLeft);
-                this.ActualDataPointsL.Add(dpLeft);
-                RpmValuePair dpRight = new RpmValuePair(num, volumeRight);
-
-                this.ActualDataPointsR.Add(dpRight);
+                this.ActualDataPointsL.Add(new RpmValuePair(rpm, volumeLeft));
+                this.ActualDataPointsR.Add(new RpmValuePair(rpm, volumeRight));
 
                 // Unlike Addlevels, live levels are plotted for both sides at any rpm once above
                 // 1.
                 if (volumeLeft > 1)
                 {
                     CleanupPrevious(this.chartThreshold.Series["SeriesActualLeft"].Points);
-                    this.chartThreshold.Series["SeriesActualLeft"].Points.Add(new DataPoint((double)num, (double)volumeLeft));
+                    this.chartThreshold.Series["SeriesActualLeft"].Points.Add(new DataPoint(rpm, volumeLeft));
                 }
 
                 if (volumeRight > 1)
                 {
                     CleanupPrevious(this.chartThreshold.Series["SeriesActualRight"].Points);
-                    this.chartThreshold.Series["SeriesActualRight"].Points.Add(new DataPoint((double)num, (double)volumeRight));
+                    this.chartThreshold.Series["SeriesActualRight"].Points.Add(new DataPoint(rpm, volumeRight));
                 }
 
 
             }
 
             //only update RPM line if it hasn’t already been drawn on that RPM
-            if (!suspendUpdatesContinously && hsAlreadyPresent[(int)num] == null)
+            if (!suspendUpdatesContinously && hsAlreadyPresent[rpm] == null)
             {
-                DrawRpmOnChart((int)num, volumeLeft, volumeRight);
+                DrawRpmOnChart(rpm, volumeLeft, volumeRight);
             }
 
             if (!suspendUpdatesContinously)
@@ -1254,7 +1243,7 @@ namespace Knock_Detection.Controls
             // The raw reading, before RPMMultiplier, is compared with 100; with the default
             // multiplier of 4 that is 400 engine rpm. Below it, or when disabled on a live
             // connection, the threshold is 0.
-            if (this.damReader.GetRPM(ref this.RPM) >= (double)100 || this.damReader == null || !this.damReader.Connected)
+            if (this.damReader.GetRPM(ref this.RPM) >= 100 || this.damReader == null || !this.damReader.Connected)
             {
                 if (this.thresholdEnabled || !this.damReader.Connected)
                 {
@@ -1285,12 +1274,12 @@ namespace Knock_Detection.Controls
                 this.frequency = Math.Round(573000.0m / this.boreSize / 1000m, 1);
                 this.amplify = this.nmAmplify.Value;
                 this.filter = this.nmFilter.Value;
-                decimal d = this.frequency - 0.4m;
-                decimal d2 = this.frequency + 0.4m;
+                decimal bandLow = this.frequency - 0.4m;
+                decimal bandHigh = this.frequency + 0.4m;
                 StringBuilder stringBuilder = new StringBuilder();
                 stringBuilder.Append("TKMSET|");
-                stringBuilder.Append(Convert.ToInt32(d * 1000m).ToString() + "|");
-                stringBuilder.Append(Convert.ToInt32(d2 * 1000m).ToString() + "|");
+                stringBuilder.Append(Convert.ToInt32(bandLow * 1000m).ToString() + "|");
+                stringBuilder.Append(Convert.ToInt32(bandHigh * 1000m).ToString() + "|");
                 // Convert.ToInt32 on a decimal rounds halves to even, so an amplify of 84.5 goes
                 // out as 84.
                 stringBuilder.Append(Convert.ToInt32(this.nmAmplify.Value).ToString() + "|");
@@ -1333,7 +1322,7 @@ namespace Knock_Detection.Controls
             // UpdateThresholdDataPoints runs.
             for (int i = 0; i < 28; i++)
             {
-                chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint((double)(i * 500), (double)thresholds[i]));
+                chartThreshold.Series["SeriesThreshold"].Points.Add(new DataPoint(i * 500, thresholds[i]));
             }
             // Polling stops after the first non-null read on a live connection. A null read leaves
             // the 3 s timer running, and a missing reader throws into the tick handler's catch.
