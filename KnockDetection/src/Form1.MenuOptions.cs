@@ -236,17 +236,17 @@ namespace Knock_Detection
             {
                 if (Application.OpenForms["Dyno"] == null)
                 {
-                    Dyno d = new Dyno();
+                    Dyno dyno = new Dyno();
                     // The dyno reads the CSV that has the same name as the last recording. Any
                     // failure, including no recording yet, ends in the same message.
-                    d.Process(recordingfileName.Replace(".wav", ".csv"));
-                    d.Show();
+                    dyno.Process(recordingfileName.Replace(".wav", ".csv"));
+                    dyno.Show();
                     return;
                 }
-                Dyno d1 = Application.OpenForms["Dyno"] as Dyno;
-                d1.Process(recordingfileName.Replace(".wav", ".csv"));
-                d1.button1_Click(null, null);
-                d1.BringToFront();
+                Dyno openDyno = Application.OpenForms["Dyno"] as Dyno;
+                openDyno.Process(recordingfileName.Replace(".wav", ".csv"));
+                openDyno.button1_Click(null, null);
+                openDyno.BringToFront();
             }
             catch (Exception)
             {
@@ -350,7 +350,7 @@ namespace Knock_Detection
                         {
                             try
                             {
-                                ((UnsignedMixerControl)_audioSource.GetMixerLine().Controls.First(x => ((MixerControl)x).ControlType == MixerControlType.Volume)).Value = 65535u;
+                                ((UnsignedMixerControl)_audioSource.GetMixerLine().Controls.First(x => x.ControlType == MixerControlType.Volume)).Value = 65535u;
                             }
                             catch
                             {
@@ -632,8 +632,8 @@ namespace Knock_Detection
             // the default handler runs.
             if (m.Msg == WM_SYSCOMMAND)
             {
-                int i = m.WParam.ToInt32() & 0xFFF0;
-                if (i == SC_MAXIMIZE || i == SC_MINIMIZE || i == SC_RESTORE)
+                int command = m.WParam.ToInt32() & 0xFFF0;
+                if (command == SC_MAXIMIZE || command == SC_MINIMIZE || command == SC_RESTORE)
                 {
                     Form1_Resize(this, null);
                 }
@@ -650,8 +650,8 @@ namespace Knock_Detection
                     // Masking with 0xFFF0 drops the low four bits of the system-command word, so
                     // SC_MINIMIZE, SC_RESTORE and SC_MAXIMIZE match whatever variant Windows
                     // sends.
-                    int i = m.WParam.ToInt32() & 0xFFF0;
-                    if (i == SC_MINIMIZE || i == SC_RESTORE || i == SC_MAXIMIZE)
+                    int command = m.WParam.ToInt32() & 0xFFF0;
+                    if (command == SC_MINIMIZE || command == SC_RESTORE || command == SC_MAXIMIZE)
                     {
                         Settings.Default.WindowState = (int)WindowState;
                         Settings.Default.Save();

@@ -119,8 +119,8 @@ namespace Knock_Detection
         private void sampleConfigsToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            var fileDialog = new OpenloadSave(this);
-            fileDialog.LoadSettings(Application.StartupPath);
+            var settingsLoader = new OpenloadSave(this);
+            settingsLoader.LoadSettings(Application.StartupPath);
             UpdateStatusBar();
         }
 
@@ -128,10 +128,10 @@ namespace Knock_Detection
         {
             try
             {
-                Knock_Detection.Tools.Prompt p = new Knock_Detection.Tools.Prompt();
-                string value = p.ShowDialog(@"Enter lower frequency in Hz (eg: ""6400"")", "Enter Frequency");
+                Knock_Detection.Tools.Prompt prompt = new Knock_Detection.Tools.Prompt();
+                string value = prompt.ShowDialog(@"Enter lower frequency in Hz (eg: ""6400"")", "Enter Frequency");
                 if (value == "") return;
-                if (!p.clicked) return;
+                if (!prompt.clicked) return;
                 // The prompt takes Hz, while the knob holds kHz. Example: "6400" becomes 6.4. Text
                 // that does not parse throws and is ignored by the catch, so the knob keeps its
                 // old value.
@@ -150,10 +150,10 @@ namespace Knock_Detection
         {
             try
             {
-                Knock_Detection.Tools.Prompt p = new Knock_Detection.Tools.Prompt();
-                string value = p.ShowDialog(@"Enter upper frequency in Hz (eg: ""8600"")", "Enter Frequency");
+                Knock_Detection.Tools.Prompt prompt = new Knock_Detection.Tools.Prompt();
+                string value = prompt.ShowDialog(@"Enter upper frequency in Hz (eg: ""8600"")", "Enter Frequency");
                 if (value == "") return;
-                if (!p.clicked) return;
+                if (!prompt.clicked) return;
                 knobFreq2.Value = double.Parse(value) / 1000f;
                 lblFreq2.Text = knobFreq2.Value + " Khz";
                 ResetFilters(true);
@@ -232,8 +232,8 @@ namespace Knock_Detection
             var devices = new Dictionary<string, MMDevice>();
             // Enumerate devices.
             var enumerator = new NAudio.CoreAudioApi.MMDeviceEnumerator();
-            var Count = WaveOut.DeviceCount;
-            for (var waveOutDevice = 0; waveOutDevice < Count; waveOutDevice++)
+            var waveOutDeviceCount = WaveOut.DeviceCount;
+            for (var waveOutDevice = 0; waveOutDevice < waveOutDeviceCount; waveOutDevice++)
             {
                 var DeviceInfo = WaveOut.GetCapabilities(waveOutDevice);
                 // The full render enumeration runs once for each WaveOut device, and duplicate
@@ -640,9 +640,9 @@ namespace Knock_Detection
 
         private void loggerSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var p = new frmLoggerSettings();
-            p.ShowDialog(this);
-            RPMMultiplier = chartAdapter1.RPMMultiplier = p.RPMmultiplier;
+            var loggerSettings = new frmLoggerSettings();
+            loggerSettings.ShowDialog(this);
+            RPMMultiplier = chartAdapter1.RPMMultiplier = loggerSettings.RPMmultiplier;
             if (damReader != null)
             {
                 // The logger is sent the inverse of the multiplier. Example: a multiplier of 2
@@ -701,10 +701,10 @@ namespace Knock_Detection
             ResetFilters(true);
             if (replayWithLoggedData)
             {
-                var fileDialog = new OpenloadSave(this);
+                var settingsLoader = new OpenloadSave(this);
                 // Settings logged with the recording are read from the .TKM file that sits beside
                 // the .wav (or ".WAV").
-                fileDialog.LoadSettingsEx(Path.ChangeExtension(RecordedFile.Name, ".TKM"), true);
+                settingsLoader.LoadSettingsEx(Path.ChangeExtension(RecordedFile.Name, ".TKM"), true);
             }
             else
             {
@@ -846,8 +846,7 @@ namespace Knock_Detection
 
             this.chartAdapter1.chartThreshold.SaveImage(fileName, System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Png);
 
-            string tmpargs = "/select, \"" + fileName + "\"";
-            Process.Start("explorer.exe", tmpargs);
+            Process.Start("explorer.exe", "/select, \"" + fileName + "\"");
         }
 
         private void screenshotToolStripMenuItem_Click(object sender, EventArgs e)
@@ -864,8 +863,7 @@ namespace Knock_Detection
             using (var file = File.Create(fileName)) bmp.Save(file, ImageFormat.Png);
             memoryGraphics.Dispose();
             bmp.Dispose();
-            string tmpargs = "/select, \"" + fileName + "\"";
-            Process.Start("explorer.exe", tmpargs);
+            Process.Start("explorer.exe", "/select, \"" + fileName + "\"");
         }
 
         private void toolStripViewLog_Click(object sender, EventArgs e)

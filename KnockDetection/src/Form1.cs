@@ -286,8 +286,8 @@ namespace Knock_Detection
             lblFreq1.Text = Math.Round(knobFreq1.Value, 2).ToString("F2") + " KHz";
             lblFreq2.Text = Math.Round(knobFreq2.Value, 2).ToString("F2") + " KHz";
             // Midpoint of the two knobs to two decimals, e.g. 3.4 and 5.3 give 4.35 KHz.
-            double boreSizeCalc = ((knobFreq1.Value + knobFreq2.Value) / 2);
-            lblEstFreq.Text = Math.Round(boreSizeCalc, 2).ToString() + " KHz";
+            double midpointFreq = ((knobFreq1.Value + knobFreq2.Value) / 2);
+            lblEstFreq.Text = Math.Round(midpointFreq, 2).ToString() + " KHz";
             lblPreGain.Text = Math.Round(potPreAmp.Value, 0).ToString()??"";
             lblQz.Text = Math.Round(knobQz.Value, 0).ToString();
         }
@@ -389,16 +389,16 @@ namespace Knock_Detection
         {
             // Threshold is a percentage of the parent height measured from the bottom: with height
             // 300 and threshold 25, y = 300 - 75 = 225.
-            Point p = new Point(0, (int)((CtrlThresholdL.Parent.Height) - CtrlThresholdL.Parent.Height * ((double)threshold /100)));
+            Point thresholdLocation = new Point(0, (int)((CtrlThresholdL.Parent.Height) - CtrlThresholdL.Parent.Height * ((double)threshold /100)));
             // The lower line sits a fixed 120 pixels below the threshold line, so with the same
             // numbers it goes to y = 345.
-            Point p2 = new Point(0, (int)((CtrlThresholdL.Parent.Height) - CtrlThresholdL.Parent.Height * ((double)threshold / 100)) + 120); //This +120 keeps the threshold/levels line the same distance as the lower threshold line
+            Point lowerThresholdLocation = new Point(0, (int)((CtrlThresholdL.Parent.Height) - CtrlThresholdL.Parent.Height * ((double)threshold / 100)) + 120); //This +120 keeps the threshold/levels line the same distance as the lower threshold line
 
-            CtrlThresholdL.Location = p;
-            CtrlThresholdR.Location = p;
+            CtrlThresholdL.Location = thresholdLocation;
+            CtrlThresholdR.Location = thresholdLocation;
 
-            pnlthreshLowerL.Location = p2;
-            pnlthreshLowerR.Location = p2;
+            pnlthreshLowerL.Location = lowerThresholdLocation;
+            pnlthreshLowerR.Location = lowerThresholdLocation;
         }
 
         private void ResetKnockCounters()
@@ -770,9 +770,9 @@ namespace Knock_Detection
                 RecordedFile = filestr;
                 btnReplay.Text = "Play";
                 btnReplay.Focus();
-                FileInfo f = new FileInfo(filestr.Name);
-                recordingfileName = f.FullName;
-                this.Text = f.Name.Replace(".wav", "") + " - Knock Monitor Pro " + Application.ProductVersion;
+                FileInfo fileInfo = new FileInfo(filestr.Name);
+                recordingfileName = fileInfo.FullName;
+                this.Text = fileInfo.Name.Replace(".wav", "") + " - Knock Monitor Pro " + Application.ProductVersion;
                 trkPlaybackPosition.Value = 0;
 
                 chartAdapter1.ClearLevelsDataPoints();
