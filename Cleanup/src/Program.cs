@@ -7,11 +7,11 @@ namespace Cleanup {
         static void Main(string[] args) {
             // Cleans its own base folder, so where this executable runs decides which DLLs go.
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            foreach (var drop in dir.EnumerateFiles("*.dll")) {
+            foreach (var dll in dir.EnumerateFiles("*.dll")) {
                 // Substring match is case-sensitive; any DLL whose name contains SKGL anywhere
                 // survives.
-                if (!drop.Name.Contains(@"SKGL")) {
-                    drop.Delete();
+                if (!dll.Name.Contains(@"SKGL")) {
+                    dll.Delete();
                 }
             }
         }

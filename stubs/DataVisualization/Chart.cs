@@ -583,7 +583,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
             float rowHeight = legend.Font.GetHeight(g) + 2;
             float y = box.Y + 3;
-            using (Brush text = new SolidBrush(legend.ForeColor))
+            using (Brush textBrush = new SolidBrush(legend.ForeColor))
             {
                 foreach (Series series in LegendItems(legend))
                 {
@@ -600,7 +600,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         using (Pen pen = new Pen(color, 2))
                             g.DrawLine(pen, middle.X - 10, middle.Y, middle.X + 10, middle.Y);
                     }
-                    g.DrawString(LegendName(series), legend.Font, text, box.X + 28, y + 1);
+                    g.DrawString(LegendName(series), legend.Font, textBrush, box.X + 28, y + 1);
                     y += rowHeight;
                 }
             }

@@ -206,9 +206,9 @@ namespace Knock_Detection.Data
             {
                 using (FileStream LogFil = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
-                    Byte[] File = new byte[LogFil.Length];
-                    LogFil.Read(File, 0, File.Length);
-                    MemoryStream userStream = new MemoryStream(File);
+                    Byte[] bytes = new byte[LogFil.Length];
+                    LogFil.Read(bytes, 0, bytes.Length);
+                    MemoryStream userStream = new MemoryStream(bytes);
                     BinaryFormatter bFormatter = new BinaryFormatter();
                     bFormatter.Binder = new LogBinder();
                     // A file whose root object is not a Log yields null, as do read or format

@@ -8,12 +8,12 @@ namespace Knock_Detection.Data
     {
         public static string ToXML(Object data)
         {
-            StringWriter WriteXML = new StringWriter();
+            StringWriter writer = new StringWriter();
 
             // The serializer is built from the object's runtime type, so data must not be null.
-            XmlSerializer Serializer = new XmlSerializer(data.GetType());
-            Serializer.Serialize(WriteXML, data);
-            return WriteXML.ToString();
+            XmlSerializer serializer = new XmlSerializer(data.GetType());
+            serializer.Serialize(writer, data);
+            return writer.ToString();
         }
 
         /// <summary>
